@@ -1,0 +1,10 @@
+/// <summary>
+/// Four unsigned 32-bit fields held together as one value.
+/// </summary>
+internal struct ABCDStruct
+{
+	public uint A;
+	public uint B;
+	public uint C;
+	public uint D;
+}

@@ -1,0 +1,65 @@
+using UnityEngine;
+using System.Collections;
+using UnityEngine.UI;
+using System;
+
+public class AchievementsScreen : BaseRewardsScreen
+{
+	private const string POPUP_HEADING = "Achievement";
+
+	void Start ()
+	{
+		base.Start ();
+		AchievementState.Instance.UpdateState ();
+		ArrayList achievementStates = AchievementState.Instance.achievementStates;		
+		// Ceiling division: 7 items with 3 per shelf gives 3 shelves.
+		if(achievementStates.Count % totalObjectsInOneShelf == 0) {
+			totalNumberOfShelves = achievementStates.Count / totalObjectsInOneShelf;			
+		}
+		else {
+			totalNumberOfShelves = achievementStates.Count / totalObjectsInOneShelf + 1;	
+		}
+		int loopTill = 0;
+		for(int iii = 0; iii < totalNumberOfShelves; iii ++) {			
+			if(loopTill == achievementStates.Count) {
+				break;			
+			}			
+			GameObject shelf = (GameObject) Instantiate (shelfPrefab);
+			shelf.transform.parent = shelfParent.transform;
+			shelf.transform.localScale = Vector3.one;			
+			// Random.Range with ints excludes the maximum, so the shelf is 1 or 2.
+			shelf.GetComponent<AchievementShelfController> ().shelfImage.GetComponent<Image> ().sprite = resourceLoader.getAchievementShelfById (UnityEngine.Random.Range (1, 3));
+			for(int iii2 = 0; iii2 < totalObjectsInOneShelf; iii2 ++) {				
+				GameObject icon = (GameObject) Instantiate (iconPrefab);
+				AchievementData iconData = (AchievementData)achievementStates [loopTill];
+
+				if(iconData.Name == AllAchievementsData.ACHIEVEMENT.LIBRARIAN_MODE) {
+					// Skipped without advancing loopTill, so the same entry repeats and the loop
+					// goes on until the shelf slots run out. The icon made on the line above is
+					// left unparented.
+					continue;
+				}				
+				if (iconData.State == AchievementData.STATE.ENABLED) {
+					icon.GetComponent<Image> ().sprite = resourceLoader.getEnabledAchievementIconById (iconData.ID);
+				} else if(iconData.State == AchievementData.STATE.DISABLED) {
+					icon.GetComponent<Image> ().sprite = resourceLoader.getDisabledAchievementIconById (iconData.ID);
+				}					
+				// The popup always shows the enabled art, even for locked achievements.
+				Sprite iconSprite = resourceLoader.getEnabledAchievementIconById (iconData.ID);
+				AchievementRuleData ruleData = AchievementRuleData.GetAchievementRuleDataByName(iconData.Name);
+				icon.GetComponent <Button>().onClick.RemoveAllListeners();
+				icon.GetComponent <Button>().onClick.AddListener(delegate {				
+					base.showPopupWithContent(POPUP_HEADING, iconSprite, iconData.State == AchievementData.STATE.ENABLED ? ruleData.Achievement.GetEnumDescription() + "\nAchievement Unlocked!" : ruleData.textToDisplay);
+				});
+				
+				icon.transform.parent = shelf.GetComponent <AchievementShelfController> ().iconsPanel.transform;
+				icon.transform.localScale = Vector3.one;
+				loopTill ++;
+				if(loopTill == achievementStates.Count) {
+					break;				
+				}				
+			}			
+			shelf.SetActive (true);
+		}		
+	}
+}
