@@ -813,7 +813,7 @@ public class GameLevelScreenScript : BaseScreen
             if (ret != null)
             {
                 var itemState = StoreState.Instance.GetItemState(ret.Value);
-                if (itemState == StoreItemData.STATE.LOCKED)
+                if (itemState == StoreItemData.STATE.DISABLED)
                 {
                     StoreState.Instance.SetItemState(ret.Value, StoreItemData.STATE.ENABLED);
                     return ret;

@@ -25,7 +25,7 @@ public class GameTutorialScreenScript : GameLevelScreenScript {
 		new StarTargetData (2, 2, 30.0f),
 		new StarTargetData (3, 2, 120.0f)
 	},
-	                                                           new int [] {1,2,3,4,5}, new int [] {1,2,3,4,5,6,7,8,9,10,11,12});
+	                                                           new int [] {1,2,3,4,5}, new int [] {1,2,3,4,5,6,7,8,9,10,11,12}, -1f);
 	
 	void Awake () {
 		

@@ -101,7 +101,7 @@ public class StoreScreen : BaseRewardsScreen
                 btn.AddListener(() => 
                 {
                     //Show Popup if state is LOCKED
-                    if (icon_Instance.GetComponent<StoreIconController>().data.State == StoreItemData.STATE.LOCKED)
+                    if (icon_Instance.GetComponent<StoreIconController>().data.State == StoreItemData.STATE.DISABLED)
                         showPopupWithContent(POPUP_HEADING, iconStateSprite,description, isBackground ? StoreItemData.ITEM_TYPE.BACKGROUND : StoreItemData.ITEM_TYPE.BOOKWORM);
 
                     // This runs even after the locked popup is shown, but SetItemStateSelected
