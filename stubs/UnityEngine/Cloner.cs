@@ -27,6 +27,7 @@ namespace UnityEngine
 				foreach (var pair in map) {
 					if (pair.Key is Component c) CopyFields(c, (Component)pair.Value, map);
 				}
+				copy.name = original.name + "(Clone)";
 				copy.transform.localPosition = original.transform.position;
 				copy.transform.localRotation = original.transform.rotation;
 				copy.transform.localScale = original.transform.localScale;

@@ -25,6 +25,7 @@ namespace UnityEngine
 		internal static string currentScene;
 		internal static bool quitRequested;
 		internal static Action<string> log = s => Console.Error.WriteLine(s);
+		internal static Action<string> print = s => Console.WriteLine(s);
 		static readonly Dictionary<(Type, string), MethodInfo> methodCache = new Dictionary<(Type, string), MethodInfo>();
 
 		/// <summary>Clears every object and clock so a new run starts from nothing.</summary>
@@ -208,6 +209,16 @@ namespace UnityEngine
 				FlushDestroys();
 				Build(scene);
 			}
+		}
+
+		/// <summary>The player's shutdown: OnApplicationQuit, every object destroyed, PlayerPrefs written.</summary>
+		internal static void Shutdown()
+		{
+			Broadcast("OnApplicationQuit");
+			foreach (GameObject go in objects.ToArray())
+				if (go.transform.parent == null && !go.isDestroyed) Object.Destroy(go);
+			FlushDestroys();
+			PlayerPrefs.Save();
 		}
 
 		static void RunInvokes()

@@ -99,13 +99,14 @@ namespace UnityEngine
 		internal GameObject(string name, bool rect)
 		{
 			this.name = name;
-			Component t = rect ? new RectTransform() : new Transform();
-			t.gameObject = this;
-			components.Add(t);
+			_transform = rect ? new RectTransform() : new Transform();
+			_transform.gameObject = this;
+			components.Add(_transform);
 			Engine.objects.Add(this);
 		}
 
-		public Transform transform { get { return (Transform)components[0]; } }
+		readonly Transform _transform;
+		public Transform transform { get { return _transform; } }
 		internal GameObject Root { get { Transform t = transform; while (t.parent != null) t = t.parent; return t.gameObject; } }
 		public bool activeSelf { get { return active; } }
 		public bool activeInHierarchy { get { return active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
@@ -206,20 +207,20 @@ namespace UnityEngine
 		public static GameObject Find(string name)
 		{
 			foreach (GameObject go in Engine.objects)
-				if (Engine.IsLive(go) && go.activeInHierarchy && go.name == name) return go;
+				if (Engine.IsLive(go) && !go.destroyCalled && go.activeInHierarchy && go.name == name) return go;
 			return null;
 		}
 
 		public static GameObject FindGameObjectWithTag(string tag)
 		{
 			foreach (GameObject go in Engine.objects)
-				if (Engine.IsLive(go) && go.activeInHierarchy && go.tag == tag) return go;
+				if (Engine.IsLive(go) && !go.destroyCalled && go.activeInHierarchy && go.tag == tag) return go;
 			return null;
 		}
 
 		public static GameObject[] FindGameObjectsWithTag(string tag)
 		{
-			return Engine.objects.Where(go => Engine.IsLive(go) && go.activeInHierarchy && go.tag == tag).ToArray();
+			return Engine.objects.Where(go => Engine.IsLive(go) && !go.destroyCalled && go.activeInHierarchy && go.tag == tag).ToArray();
 		}
 
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }

@@ -99,7 +99,7 @@ namespace UnityEngine
 
 		public static void LoadLevel(string name) { Engine.pendingScene = name; }
 
-		public static void OpenURL(string url) { Console.WriteLine("open URL " + url); }
+		public static void OpenURL(string url) { Engine.print("open URL " + url); }
 
 		public static void Quit() { Engine.quitRequested = true; }
 	}

@@ -1,0 +1,9 @@
+using UnityEngine;
+using static Kit;
+
+public static partial class Scenes
+{
+	static void RewardsScreensScene()
+	{
+	}
+}

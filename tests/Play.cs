@@ -1,0 +1,61 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Starts the game in-process the way the host does, from fresh saved data, with the game's
+/// static state as it is when the program starts.
+/// </summary>
+public static class Play
+{
+	static Dictionary<FieldInfo, object> statics;
+
+	/// <summary>A new run of the host on the scene, with its own data folder (kept when given).</summary>
+	public static Runner Start(string scene = "GameScene", string dataPath = null)
+	{
+		ResetStatics();
+		Environment.SetEnvironmentVariable("GAME_DATA_PATH", dataPath ?? NewDataPath());
+		var runner = new Runner();
+		runner.Start(scene);
+		return runner;
+	}
+
+	public static string NewDataPath()
+	{
+		return Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));
+	}
+
+	/// <summary>Runs the commands one a line and returns what they print together.</summary>
+	public static string Do(this Runner runner, params string[] commands)
+	{
+		return string.Concat(commands.Select(runner.Run));
+	}
+
+	/// <summary>The live component of a type, as the player would deduce it from the screen.</summary>
+	public static T Live<T>() where T : Component
+	{
+		return UnityEngine.Object.FindObjectOfType<T>();
+	}
+
+	static void ResetStatics()
+	{
+		Assembly game = typeof(GameState).Assembly;
+		if (statics == null) {
+			statics = new Dictionary<FieldInfo, object>();
+			foreach (Type type in game.GetTypes().Where(t => !t.IsGenericTypeDefinition)) {
+				RuntimeHelpers.RunClassConstructor(type.TypeHandle);
+				foreach (FieldInfo f in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+					if (!f.IsLiteral && !f.IsInitOnly) statics[f] = f.GetValue(null);
+			}
+		}
+		foreach (var pair in statics) pair.Key.SetValue(null, pair.Value);
+		GA_Queue.Clear();
+	}
+}
