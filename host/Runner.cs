@@ -18,13 +18,14 @@ public class Runner
 
 	public bool Quit { get { return stopped || Engine.quitRequested; } }
 
-	public void Start(string scene)
+	public void Start(string scene, Action beforeFirstFrame = null)
 	{
 		Engine.Reset();
 		Engine.log = s => { Log.Add(s); Console.Error.WriteLine(s); };
 		Engine.print = s => output.AppendLine(s);
 		Scenes.Register();
 		Engine.Build(scene);
+		beforeFirstFrame?.Invoke();
 		Engine.Frame();
 	}
 

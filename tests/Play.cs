@@ -27,6 +27,23 @@ public static class Play
 		return runner;
 	}
 
+	/// <summary>
+	/// A level opened as a tap on its map icon opens it: GameScene loaded with the mode and level set.
+	/// Levels past the first need saved progress that unlocks them (write it with a first run).
+	/// </summary>
+	public static Runner OpenLevel(int level, bool librarian = false, string dataPath = null)
+	{
+		ResetStatics();
+		Environment.SetEnvironmentVariable("GAME_DATA_PATH", dataPath ?? NewDataPath());
+		ScreenManager.transitionFromLevelScreen = true;
+		var runner = new Runner();
+		runner.Start("GameScene", () => {
+			GameState.Instance.isLibrarianMode = librarian;
+			GameState.Instance.currentLevelID = level;
+		});
+		return runner;
+	}
+
 	public static string NewDataPath()
 	{
 		return Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));
