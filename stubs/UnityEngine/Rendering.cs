@@ -33,7 +33,7 @@ namespace UnityEngine
 		public Rect textureRect { get { return rect; } }
 		public float pixelsPerUnit { get; private set; }
 		public Vector2 pivot { get; private set; }
-		public Bounds bounds { get { return new Bounds(Vector3.zero, new Vector3(rect.width / pixelsPerUnit, rect.height / pixelsPerUnit, 0)); } }
+		public Bounds bounds { get { return new Bounds(new Vector3((0.5f - pivot.x) * rect.width / pixelsPerUnit, (0.5f - pivot.y) * rect.height / pixelsPerUnit, 0), new Vector3(rect.width / pixelsPerUnit, rect.height / pixelsPerUnit, 0)); } }
 
 		public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit = 100)
 		{
@@ -64,7 +64,7 @@ namespace UnityEngine
 			get {
 				if (sprite == null) return base.bounds;
 				Vector3 s = Vector3.Scale(sprite.bounds.size, transform.lossyScale);
-				return new Bounds(transform.position, new Vector3(Math.Abs(s.x), Math.Abs(s.y), 0));
+				return new Bounds(transform.position + Vector3.Scale(sprite.bounds.center, transform.lossyScale), new Vector3(Math.Abs(s.x), Math.Abs(s.y), 0));
 			}
 		}
 	}

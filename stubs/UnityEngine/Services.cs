@@ -79,7 +79,9 @@ namespace UnityEngine
 						using (FileStream s = File.OpenRead(file)) s.ReadExactly(header, 0, 24);
 						int w = header[16] << 24 | header[17] << 16 | header[18] << 8 | header[19];
 						int h = header[20] << 24 | header[21] << 16 | header[22] << 8 | header[23];
-						list.Add(Sprite.Create(new Texture2D(name, w, h), new Rect(0, 0, w, h), new Vector2(0.5f, 0.5f), 100));
+						// Book sprites are imported with a bottom-left pivot (the shelf layout and UIBook's collider assume it).
+						Vector2 pivot = name.StartsWith("book1_") ? Vector2.zero : new Vector2(0.5f, 0.5f);
+						list.Add(Sprite.Create(new Texture2D(name, w, h), new Rect(0, 0, w, h), pivot, 100));
 					} else if (typeof(T) == typeof(Font) && (ext == ".ttf" || ext == ".otf")) {
 						list.Add(new Font(name));
 					}
