@@ -40,7 +40,7 @@ public class Runner
 	public string Run(string line)
 	{
 		output.Clear();
-		string command = line.Split('#')[0].Trim();
+		string command = System.Text.RegularExpressions.Regex.Replace(line, @"(^|\s)#.*", "").Trim();
 		if (command.Length == 0 || Quit) return "";
 		string verb = command.Split(' ')[0];
 		string rest = command.Substring(verb.Length).Trim();

@@ -30,15 +30,14 @@ public class AchievementsScreen : BaseRewardsScreen
 			// Random.Range with ints excludes the maximum, so the shelf is 1 or 2.
 			shelf.GetComponent<AchievementShelfController> ().shelfImage.GetComponent<Image> ().sprite = resourceLoader.getAchievementShelfById (UnityEngine.Random.Range (1, 3));
 			for(int iii2 = 0; iii2 < totalObjectsInOneShelf; iii2 ++) {				
-				GameObject icon = (GameObject) Instantiate (iconPrefab);
 				AchievementData iconData = (AchievementData)achievementStates [loopTill];
 
 				if(iconData.Name == AllAchievementsData.ACHIEVEMENT.LIBRARIAN_MODE) {
 					// Skipped without advancing loopTill, so the same entry repeats and the loop
-					// goes on until the shelf slots run out. The icon made on the line above is
-					// left unparented.
+					// goes on until the shelf slots run out.
 					continue;
 				}				
+				GameObject icon = (GameObject) Instantiate (iconPrefab);
 				if (iconData.State == AchievementData.STATE.ENABLED) {
 					icon.GetComponent<Image> ().sprite = resourceLoader.getEnabledAchievementIconById (iconData.ID);
 				} else if(iconData.State == AchievementData.STATE.DISABLED) {
