@@ -44,6 +44,19 @@ public static class Play
 		return runner;
 	}
 
+	/// <summary>
+	/// The level map opened as the title's challenge or librarian button opens it
+	/// (ScreenManager.displayLevelScreen / displayLevelScreenLibrarianMode) from a started GameScene.
+	/// </summary>
+	public static Runner Map(bool librarian = false, string dataPath = null)
+	{
+		Runner runner = Start("GameScene", dataPath);
+		ScreenManager screens = Live<ScreenManager>();
+		if (librarian) screens.displayLevelScreenLibrarianMode(); else screens.displayLevelScreen();
+		runner.Do("wait 0.1");
+		return runner;
+	}
+
 	public static string NewDataPath()
 	{
 		return Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));

@@ -1,0 +1,88 @@
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class MapTests
+{
+	[Fact]
+	public void J6_FreshMapOpensLevel1AndTheBookwormStartsIt()
+	{
+		Runner game = Play.Map();
+		string shown = game.Do("show");
+		Assert.Contains("Level1 [button]", shown);
+		Assert.DoesNotContain("Level2 [button]", shown);
+		Assert.All(Enumerable.Range(2, 49), n => Assert.False(Icon(n).GetComponent<Button>().enabled));
+		game.Do("wait 2");
+		Assert.Equal(game.Do("where Level1").Split(' ')[1], game.Do("where Bookworm").Split(' ')[1]);
+		Assert.StartsWith("map_bookworm_", Play.Live<BookwormAnimationScript>().GetComponent<Image>().sprite.name);
+		game.Do("click Bookworm");
+		Assert.Equal("GameScene", Engine.currentScene);
+		Assert.True(ScreenManager.transitionFromLevelScreen);
+		Assert.Equal(1, GameState.Instance.currentLevelID);
+	}
+
+	[Fact]
+	public void ChallengeMapShowsStarsAndOffersThePaidVersionAtLevel21()
+	{
+		Runner game = Play.Map(false, Progress(20, 0));
+		Assert.Equal("level_icon_2", Icon(1).GetComponent<Image>().sprite.name);
+		Assert.Equal("level_icon_locked", Icon(22).GetComponent<Image>().sprite.name);
+		Assert.Contains("(0.0, 0.0", game.Do("where Level21"));
+		game.Do("click 22", "wait 1");
+		Assert.Contains("no Buy drawn", game.Do("click Buy"));
+		string shown = game.Do("click 21", "wait 1", "show");
+		Assert.Contains("Buy [button]", shown);
+		Assert.Contains("open URL", game.Do("click Buy"));
+		Assert.DoesNotContain("Buy [button]", game.Do("click Close", "wait 0.5", "show"));
+		game.Do("click 20");
+		Assert.Equal("GameScene", Engine.currentScene);
+		Assert.Equal(20, GameState.Instance.currentLevelID);
+	}
+
+	[Fact]
+	public void LibrarianMapHasItsOwnStatesAndOffersThePaidVersionAtLevel11()
+	{
+		Runner game = Play.Map(true, Progress(20, 10));
+		string shown = game.Do("show");
+		Assert.Contains("\"Librarian Mode\"", shown);
+		Assert.Contains("Level11 [button]", shown);
+		Assert.False(Icon(12).GetComponent<Button>().enabled);
+		Assert.Contains("Buy [button]", game.Do("click 11", "wait 1", "show"));
+		game.Do("click Close", "wait 0.5", "click Back");
+		Assert.Equal("GameScene", Engine.currentScene);
+		Assert.Contains(game.Log, l => l.Contains("Free Version:Title Screen"));
+	}
+
+	[Fact]
+	public void EscapeOnTheMapReturnsToTheTitle()
+	{
+		Runner game = Play.Map();
+		game.Do("key escape");
+		Assert.Equal("GameScene", Engine.currentScene);
+		Assert.Contains(game.Log, l => l.Contains("Free Version:Title Screen"));
+	}
+
+	static GameObject Icon(int number)
+	{
+		return LevelIconController.GetLevelIconByNumber(number);
+	}
+
+	/// <summary>A first run that wins levels the way a finished level records them, and saves.</summary>
+	static string Progress(int challengeWon, int librarianWon)
+	{
+		string path = Play.NewDataPath();
+		Runner first = Play.Start("GameScene", path);
+		GameState state = GameState.Instance;
+		foreach (bool librarian in new[] { false, true }) {
+			state.isLibrarianMode = librarian;
+			for (int level = 1; level <= (librarian ? librarianWon : challengeWon); level++) {
+				state.setLevelState(level, true, 1 + level % 3);
+				state.setLevelState(level + 1, false, 0);
+			}
+		}
+		state.SaveData();
+		first.Stop();
+		return path;
+	}
+}
