@@ -29,8 +29,8 @@ public class MapTests
 		Assert.Equal("level_icon_2", Icon(1).GetComponent<Image>().sprite.name);
 		Assert.Equal("level_icon_locked", Icon(22).GetComponent<Image>().sprite.name);
 		Assert.Contains("(0.0, 0.0", game.Do("where Level21"));
-		game.Do("click 22", "wait 1");
-		Assert.Contains("no Buy drawn", game.Do("click Buy"));
+		Assert.Contains("no Buy drawn", game.Do("click 22", "wait 1", "click Buy"));
+		Assert.Equal("LevelMapScene", Engine.currentScene);
 		string shown = game.Do("click 21", "wait 1", "show");
 		Assert.Contains("Buy [button]", shown);
 		Assert.Contains("open URL", game.Do("click Buy"));
