@@ -1,52 +1,23 @@
-using System;
-using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
 
 public class AnalyticsTests
 {
-	/// <summary>
-	/// Each title-screen change, as its button calls ScreenManager, queues its design event in order
-	/// and loads its scene.
-	/// </summary>
+	/// <summary>Each screen and level change played from the title queues its design event, in order.</summary>
 	[Fact]
 	public void J16_ScreenChangesQueueFreeVersionEvents()
 	{
-		var opens = new List<(Action<ScreenManager> open, string scene)> {
-			(s => s.displayLevelScreen(), "LevelMapScene"),
-			(s => s.displayLevelScreenLibrarianMode(), "LevelMapScene"),
-			(s => s.displayStoreScreen(), "RewardsScreensScene"),
-			(s => s.displayAchievementsScreen(), "RewardsScreensScene"),
-			(s => s.displayBookSummaryScreen(), "BooksSummaryScene"),
-			(s => MapOpens(1), "GameScene"),
-			(s => Kit.Obj("Map").AddComponent<LevelMapController>().DisplayTitleScreen(), "GameScene"),
-		};
-		var events = new List<string>();
-		foreach (var (open, scene) in opens) {
-			Runner game = Play.Start();
-			open(Camera.main.GetComponent<ScreenManager>());
-			game.Do("wait 0.1");
-			Assert.Equal(scene, Engine.currentScene);
-			events.AddRange(GA_Queue.Items.Where(i => i.Category == GA_Submit.CategoryType.GA_Design)
-				.Select(i => (string)i.Fields[GA.DesignEvents.EVENT_ID_KEY]));
-		}
-		Assert.Equal(new[] { "Free Version:Challenge Map", "Free Version:Librarian Map", "Free Version:Store Screen",
-			"Free Version:Achievement Screen", "Free Version:Book Summary Screen", "Free Version:Challenge Mode:1",
-			"Free Version:Title Screen" }, events);
-	}
-
-	/// <summary>
-	/// A tap on a map icon as LevelMapController takes it (this worktree has no LevelMapScene yet, so
-	/// the controller and icon sit on objects made here, under GameScene's camera and its Loader).
-	/// </summary>
-	static void MapOpens(int level)
-	{
-		GameObject icon = Kit.Obj("Icon");
-		icon.SetActive(false);
-		LevelIconController controller = icon.AddComponent<LevelIconController>();
-		controller.levelNumber = level;
-		Kit.Obj("Map").AddComponent<LevelMapController>().OnLevelIconClicked(controller);
+		Runner game = Play.Start();
+		foreach (string screen in new[] { "Challenge", "Store", "Achievements", "Bookshelf" })
+			game.Do("click " + screen, "wait 1", "click Back", "wait 1");
+		game.Do("click Challenge", "wait 1", "click Level1", "wait 1");
+		Assert.Equal("GameScene", Engine.currentScene);
+		var events = GA_Queue.Items.Where(i => i.Category == GA_Submit.CategoryType.GA_Design)
+			.Select(i => (string)i.Fields[GA.DesignEvents.EVENT_ID_KEY]);
+		Assert.Equal(new[] { "Free Version:Challenge Map", "Free Version:Title Screen", "Free Version:Store Screen",
+			"Free Version:Title Screen", "Free Version:Achievement Screen", "Free Version:Title Screen",
+			"Free Version:Book Summary Screen", "Free Version:Challenge Map", "Free Version:Challenge Mode:1" }, events);
 	}
 
 	[Fact]

@@ -51,9 +51,7 @@ public static class Play
 	public static Runner Map(bool librarian = false, string dataPath = null)
 	{
 		Runner runner = Start("GameScene", dataPath);
-		ScreenManager screens = Live<ScreenManager>();
-		if (librarian) screens.displayLevelScreenLibrarianMode(); else screens.displayLevelScreen();
-		runner.Do("wait 0.1");
+		runner.Do(librarian ? "click Librarian" : "click Challenge", "wait 0.1");
 		return runner;
 	}
 

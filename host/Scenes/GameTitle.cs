@@ -31,6 +31,7 @@ public static partial class Scenes
 		GameObject title = Obj("TitleScreen");
 		screens.titleScreen = title;
 		TitleScreenScript script = Add<TitleScreenScript>(title);
+		Add<HomeScreenButtonsController>(title);
 		script.screenType = ScreenManager.SCREEN_TYPE.TITLE_SCREEN;
 		script.paidVersionPopupPrefab = TitlePaidPopup(overlay);
 		Button librarian = Btn(title.transform, "Librarian", "Librarian", screens.displayLevelScreenLibrarianMode, 0, 1);
