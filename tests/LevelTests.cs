@@ -1,14 +1,14 @@
 using System.Linq;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
-using Xunit.Abstractions;
 
 public class LevelTests
 {
-	readonly ITestOutputHelper output;
-	public LevelTests(ITestOutputHelper output) { this.output = output; }
-
-	/// <summary>A data folder whose saved progress, written by the game's own GameState in a first run, unlocks the level.</summary>
+	/// <summary>
+	/// A data folder whose saved progress unlocks the level: written in a first run by the game's own code
+	/// that records won levels and the rewards they unlocked.
+	/// </summary>
 	static string Unlocked(int level)
 	{
 		string path = Play.NewDataPath();
@@ -16,20 +16,217 @@ public class LevelTests
 		for (int i = 1; i < level; i++) GameState.Instance.setLevelState(i, true, 3);
 		GameState.Instance.setLevelState(level, false, 0);
 		GameState.Instance.SaveData();
+		AchievementState.Instance.CheckForNewAchievements();
+		StoreState.Instance.CheckForNewBackgrounds();
 		first.Do("quit");
 		return path;
 	}
 
-	[Fact]
-	public void Scratch()
+	/// <summary>The level opened from its map icon, its bookworms hidden by a seeded draw, the objective popup shown.</summary>
+	static Runner Open(int level, string path, int seed = 0)
 	{
-		Runner game = Play.OpenLevel(2, dataPath: Unlocked(2));
-		output.WriteLine(game.Do("show"));
-		output.WriteLine("----");
-		output.WriteLine(game.Do("wait 6", "click Play", "wait 1", "click Ask", "wait 1", "show"));
-		var shelf = Play.Live<ShelfDynamicBookScript>();
-		output.WriteLine("worm " + string.Join(",", shelf.BookWormBookIDs));
-		output.WriteLine(game.Do("click Is the book Red?", "click Ask", "wait 3", "show"));
-		output.WriteLine(string.Join("\n", game.Log.Where(l => l.Contains("Exception") || l.StartsWith("Error"))));
+		UnityEngine.Random.rng = new System.Random(seed);
+		Runner game = Play.OpenLevel(level, dataPath: path);
+		game.Do("wait 6");
+		return game;
+	}
+
+	static ShelfDynamicBookScript Shelf { get { return Play.Live<ShelfDynamicBookScript>(); } }
+
+	/// <summary>Taps the book and guesses it from its summary.</summary>
+	static string Guess(Runner game, int bookId)
+	{
+		return game.Do("click " + Shelf.getBookFromBookID(bookId).name, "wait 1", "click Guess");
+	}
+
+	/// <summary>A question that keeps the bookworm's book and some other book on the shelf, but not all of them.</summary>
+	static QuestionData KeepingQuestion(int count)
+	{
+		ShelfDynamicBookScript shelf = Shelf;
+		int worm = shelf.BookWormBookIDs[0];
+		var left = shelf.getBookIDsLeftOnShelf();
+		return AllQuestionsData.allQuestions.Take(count).First(q => left.Count(id =>
+			AnswerUtil.getCorrectAnswer(q.ID, id, shelf) == AnswerUtil.getCorrectAnswer(q.ID, worm, shelf)) is int n && n > 1 && n < left.Count);
+	}
+
+	static int BooksDrawn(string shown)
+	{
+		return Regex.Matches(shown, @"^book \d+ on shelf \d+ \[tap\]", RegexOptions.Multiline).Count;
+	}
+
+	[Fact]
+	public void J7_ChallengeLevel_AsksFilterAndRemoveBooks_GuessWins()
+	{
+		Runner game = Open(15, Unlocked(15));
+		string shown = game.Do("show");
+		Assert.Contains("ObjectiveLevel \"Level 15\"", shown);
+		Assert.Contains("Play [button]", shown);
+		shown = game.Do("click Play", "click Ask", "wait 1", "show");
+		Assert.Contains("Color [button]", shown);
+		Assert.Contains("Title [button]", shown);
+		Assert.DoesNotContain("Facts [button]", shown);
+		Assert.Contains("\"Is the book Red?\" [button]", shown);
+		Assert.DoesNotContain("\"Is the book Red or Pink?\" [button]", shown);
+
+		ShelfDynamicBookScript shelf = Shelf;
+		int worm = shelf.BookWormBookIDs[0];
+		QuestionData question = KeepingQuestion(9);
+		bool yes = AnswerUtil.getCorrectAnswer(question.ID, worm, shelf);
+		int left = shelf.getBookIDsLeftOnShelf().Count(id => AnswerUtil.getCorrectAnswer(question.ID, id, shelf) == yes);
+		shown = game.Do("click " + question.Text, "click Ask", "wait 3", "show");
+		Assert.Contains(yes ? "YES \"YES\"" : "NO \"NO\"", shown);
+		Assert.Contains("\"Moves Left:7\"", shown);
+		Assert.Contains("BooksLeft \"" + left + "\"", shown);
+		Assert.Equal(left, BooksDrawn(shown));
+		shown = game.Do("click Ask", "wait 1", "show");
+		Assert.Contains("\"" + question.Text + "\"\n", shown.Replace("\r", ""));
+
+		shown = game.Do("click " + shelf.getBookFromBookID(worm).name, "wait 1", "show");
+		Assert.Contains("BookTitle \"" + AllBooksData.getBookData(worm).Title + "\"", shown);
+		shown = game.Do("click Guess", "wait 7", "show");
+		Assert.Contains("\"Level 15 Completed\"", shown);
+	}
+
+	[Fact]
+	public void HarmlessMistakes_BookBeforePlayAndAskWithoutQuestion()
+	{
+		Runner game = Open(8, Unlocked(8));
+		string shown = game.Do("click " + Shelf.getBookFromBookID(Shelf.bookIDs[0]).name, "wait 3", "show");
+		Assert.Contains("Guess [button]", shown);
+		Assert.Contains("\"Time Left: 03:00\"", shown);
+		Assert.Contains("Play [button]", shown);
+		shown = game.Do("click Close", "wait 1", "click Play", "click Ask", "wait 1", "click Ask", "wait 3", "show");
+		Assert.Contains("\"Moves Left:7\"", shown);
+		Assert.Equal(18, BooksDrawn(shown));
+		Assert.Contains("CategoryTitle", shown);
+	}
+
+	[Fact]
+	public void TimedLevel_ClockRunsFromPlay_StarsByTime_TimeUpLoses()
+	{
+		Runner game = Open(8, Unlocked(8));
+		Assert.Contains("\"Time Left: 03:00\"", game.Do("wait 2", "show"));
+		string shown = game.Do("click Play", "wait 100", "show");
+		Assert.Matches("Time Left: 01:(19|20)", shown);
+		shown = Guess(game, Shelf.BookWormBookIDs[0]) + game.Do("wait 7", "show");
+		Assert.Contains("\"Level 8 Completed\"", shown);
+		Assert.Equal(2, Play.Live<GameOverScreenScript>().allStars.Count(s => s.activeSelf));
+		shown = game.Do("click Replay", "wait 6", "click Play", "wait 181", "show");
+		Assert.Contains("TIME UP!", shown);
+		shown = game.Do("wait 6", "show");
+		Assert.Contains("\"Level 8 Failed\"", shown);
+		Assert.Equal(0, Play.Live<GameOverScreenScript>().allStars.Count(s => s.activeSelf));
+	}
+
+	[Fact]
+	public void ShakeOnlyLevel_KeepsBooks_UntilMovesRunOut()
+	{
+		Runner game = Open(10, Unlocked(10));
+		game.Do("click Play");
+		string shown = "";
+		for (int q = 0; q < 9; q++)
+			shown = game.Do("click Ask", "wait 1", "click " + AllQuestionsData.allQuestions[q].Text, "click Ask", "wait 3", "show");
+		Assert.Contains("\"Moves Left:0\"", shown);
+		Assert.Contains("BooksLeft \"20\"", shown);
+		Assert.Equal(20, BooksDrawn(shown));
+		Assert.Contains("NO MORE MOVES", game.Do("click Ask", "wait 0.5", "show"));
+	}
+
+	[Fact]
+	public void J8_GameOver_StarsNextLevelSaved_ReplayAndNext()
+	{
+		string path = Unlocked(2);
+		Runner game = Open(2, path);
+		string shown = game.Do("click Play") + Guess(game, Shelf.BookWormBookIDs[0]) + game.Do("wait 7", "show");
+		Assert.Contains("LevelResult \"Level 2 Completed\"", shown);
+		Assert.Contains("\"Bookworm Found\"", shown);
+		Assert.Equal(3, Play.Live<GameOverScreenScript>().allStars.Count(s => s.activeSelf));
+		shown = game.Do("click Replay", "wait 6", "show");
+		Assert.DoesNotContain("Level 2 Completed", shown);
+		Assert.Contains("ObjectiveLevel \"Level 2\"", shown);
+		Assert.Equal(12, BooksDrawn(shown));
+		int other = Shelf.getBookIDsLeftOnShelf().First(id => !Shelf.BookWormBookIDs.Contains(id));
+		shown = game.Do("click Play") + Guess(game, other) + game.Do("wait 7", "show");
+		Assert.Contains("LevelResult \"Level 2 Failed\"", shown);
+		Assert.Equal(0, Play.Live<GameOverScreenScript>().allStars.Count(s => s.activeSelf));
+		game.Do("click Next", "wait 1");
+		Assert.Equal("LevelMapScene", Engine.currentScene);
+		Assert.Equal(3, GameState.Instance.currentLevelID);
+		game.Do("quit");
+		Play.Start(dataPath: path);
+		Assert.Equal(3, GameState.Instance.getLevelState(2));
+		Assert.Equal(GameConstants.LEVEL_STATE_ZERO_STARS, GameState.Instance.getLevelState(3));
+	}
+
+	[Fact]
+	public void J9_WinningLevel5_ShowsLibrarianModeOverAvatar()
+	{
+		Runner game = Open(5, Unlocked(5), seed: 4);
+		Assert.Equal(15, Shelf.BookWormBookIDs[0]);
+		string shown = game.Do("click Play") + Guess(game, 15) + game.Do("wait 8", "show");
+		Assert.Contains("Librarian Mode Unlocked!", shown);
+		Assert.Single(Regex.Matches(shown, "^Description ", RegexOptions.Multiline));
+		Assert.False(GameState.Instance.isLibrarianModeLocked);
+		Assert.Equal(StoreItemData.STATE.ENABLED, StoreState.Instance.GetItemState(AllStoreItemsData.BOOKWORM.RED_RIDING_HOOD));
+		game.Do("click Close", "wait 1", "click Map", "wait 1");
+		Assert.Equal("LevelMapScene", Engine.currentScene);
+	}
+
+	[Theory]
+	[InlineData(2, 7, 0, "MERMAID\\nAvatar Unlocked!")]
+	[InlineData(9, 0, 0, "DESERT\\nBackground Unlocked!")]
+	[InlineData(2, 0, 1, "LUCKY DUCK\\nAchievement Unlocked!")]
+	public void Rewards_AvatarThenBackgroundThenAchievement(int level, int seed, int questions, string reward)
+	{
+		Runner game = Open(level, Unlocked(level), seed);
+		game.Do("click Play");
+		for (int q = 0; q < questions; q++)
+			game.Do("click Ask", "wait 1", "click " + KeepingQuestion(16).Text, "click Ask", "wait 3");
+		string shown = Guess(game, Shelf.BookWormBookIDs[0]) + game.Do("wait 8", "show");
+		Assert.Contains("Description \"" + reward + "\"", shown);
+	}
+
+	[Fact]
+	public void J17_SavedProgress_KeptAfterQuitAndRestart()
+	{
+		string path = Unlocked(2);
+		Runner game = Open(2, path, seed: 7);
+		game.Do("click Play");
+		Guess(game, Shelf.BookWormBookIDs[0]);
+		game.Do("wait 7");
+		GameState.Instance.isLibrarianMode = true;
+		GameState.Instance.setLevelState(1, true, 2);
+		GameState.Instance.SaveData();
+		StoreState.Instance.SetItemState(AllStoreItemsData.BOOKWORM.MERMAID, StoreItemData.STATE.SELECTED);
+		SoundManager.MusicState = SoundManager.SOUND_STATE.STOPPED;
+		SoundManager.Instance.disableSFX();
+		game.Do("quit");
+
+		Runner again = Play.Start(dataPath: path);
+		Assert.Equal(3, GameState.Instance.getLevelState(2));
+		Assert.Equal(GameConstants.LEVEL_STATE_ZERO_STARS, GameState.Instance.getLevelState(3));
+		GameState.Instance.isLibrarianMode = true;
+		Assert.Equal(2, GameState.Instance.getLevelState(1));
+		Assert.Equal(GameConstants.LEVEL_STATE_LOCKED, GameState.Instance.getLevelState(2));
+		Assert.Equal(1, PlayerPrefs.GetInt(BaseRewardsState.KEYS.NUMBER_OF_GAMES_WON_IN_ADVENTURE_MODE.ToString()));
+		Assert.Equal(AllStoreItemsData.BOOKWORM.MERMAID, StoreState.Instance.GetSelectedBookwormType());
+		Assert.Equal(SoundManager.SOUND_STATE.STOPPED, SoundManager.MusicState);
+		Assert.Equal(SoundManager.SOUND_STATE.STOPPED, SoundManager.SfxState);
+		Assert.DoesNotContain("[sound BACKGROUND]", again.Do("show"));
+	}
+
+	[Fact]
+	public void VersionUpdate_PadsShorterSavedLevelList()
+	{
+		string path = Play.NewDataPath();
+		Runner older = Play.Start(dataPath: path);
+		PlayerPrefs.SetString(GameConstants.PREF_LEVEL_STATES_CHALLENGE, "3,2,0");
+		PlayerPrefs.SetInt(GameConstants.PREF_BUILD_VERSION, GameConstants.BUILD_VERSION - 1);
+		older.Do("quit");
+		Play.Start(dataPath: path);
+		Assert.Equal(2, GameState.Instance.getLevelState(2));
+		Assert.Equal(GameConstants.LEVEL_STATE_ZERO_STARS, GameState.Instance.getLevelState(3));
+		Assert.Equal(GameConstants.LEVEL_STATE_LOCKED, GameState.Instance.getLevelState(GameConstants.TOTAL_LEVELS));
+		Assert.Equal(GameConstants.TOTAL_LEVELS, PlayerPrefs.GetString(GameConstants.PREF_LEVEL_STATES_CHALLENGE).Split(',').Length);
 	}
 }

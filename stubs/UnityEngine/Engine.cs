@@ -174,12 +174,7 @@ namespace UnityEngine
 		{
 			frame++;
 			time += FixedStep;
-			foreach (MonoBehaviour mb in pendingStart.ToArray()) {
-				if (mb.destroyCalled || mb.isDestroyed || !mb.enabled || !mb.gameObject.activeInHierarchy) continue;
-				pendingStart.Remove(mb);
-				mb.started = true;
-				Message(mb, "Start");
-			}
+			RunStarts();
 			foreach (GameObject go in objects.ToArray()) {
 				if (go.isDestroyed || !go.activeInHierarchy || go.Root.isTemplate) continue;
 				foreach (Component c in go.components.ToArray()) c.Tick();
@@ -188,6 +183,7 @@ namespace UnityEngine
 			Broadcast("Update");
 			RunInvokes();
 			RunCoroutines(false);
+			RunStarts();
 			Broadcast("LateUpdate");
 			GUI.BeginFrame();
 			Broadcast("OnGUI");
@@ -219,6 +215,17 @@ namespace UnityEngine
 				if (go.transform.parent == null && !go.isDestroyed) Object.Destroy(go);
 			FlushDestroys();
 			PlayerPrefs.Save();
+		}
+
+		/// <summary>Start for the behaviours enabled since the last call: at the frame's start, and before LateUpdate for those made during Update.</summary>
+		static void RunStarts()
+		{
+			foreach (MonoBehaviour mb in pendingStart.ToArray()) {
+				if (mb.destroyCalled || mb.isDestroyed || !mb.enabled || !mb.gameObject.activeInHierarchy) continue;
+				pendingStart.Remove(mb);
+				mb.started = true;
+				Message(mb, "Start");
+			}
 		}
 
 		static void RunInvokes()
