@@ -96,9 +96,11 @@ public class LevelTests
 		Assert.Contains("\"Time Left: 03:00\"", shown);
 		Assert.Contains("Play [button]", shown);
 		shown = game.Do("click Close", "wait 1", "click Play", "click Ask", "wait 1", "click Ask", "wait 3", "show");
-		Assert.Contains("\"Moves Left:7\"", shown);
-		Assert.Equal(18, BooksDrawn(shown));
 		Assert.Contains("CategoryTitle", shown);
+		Assert.Contains("\"Moves Left:7\"", shown);
+		Assert.DoesNotContain("\"YES\"", shown);
+		Assert.DoesNotContain("\"NO\"", shown);
+		Assert.Equal(18, BooksDrawn(shown));
 	}
 
 	[Fact]

@@ -118,10 +118,10 @@ public static partial class Scenes
 			script.allStars[i] = Sprite(t, "Star", -2.5f + 2.5f * i, 1).gameObject;
 			script.allStars[i].SetActive(false);
 		}
-		Button next = Btn(t, "Next", "Next", screens.displayGameScreenNextLevel, 3, -4);
-		Button replay = Btn(t, "Replay", "Replay", screens.hideGameOver, 0, -4);
+		Button next = Clicks(Btn(t, "Next", "Next", screens.displayGameScreenNextLevel, 3, -4));
+		Button replay = Clicks(Btn(t, "Replay", "Replay", screens.hideGameOver, 0, -4));
 		replay.onClick.AddListener(screens.displayGameScreen);
-		Button map = Btn(t, "Map", "Map", screens.displayLevelScreen, -3, -4);
+		Button map = Clicks(Btn(t, "Map", "Map", screens.displayLevelScreen, -3, -4));
 		script.nextButton = next.gameObject;
 		script.allChildrenToAnimate = new[] { script.levelClearedText, script.bookwormFoundText, next.gameObject, replay.gameObject, map.gameObject };
 		foreach (GameObject child in script.allChildrenToAnimate) child.SetActive(false);
@@ -135,6 +135,13 @@ public static partial class Scenes
 		script.redHoodWormPrefab = WormPrefab("Red Riding Hood", 0);
 		script.repunzelWormPrefab = WormPrefab("Rapunzel", 0);
 		return go;
+	}
+
+	/// <summary>A button that plays the click sound.</summary>
+	static Button Clicks(Button button)
+	{
+		Add<ButtonSoundScript>(button.gameObject);
+		return button;
 	}
 
 	/// <summary>Placeholder art of a given pixel size (100 pixels a unit), as a sprite asset of the scene.</summary>
@@ -196,6 +203,7 @@ public static partial class Scenes
 		Add<BoxCollider2D>(go).size = new Vector2(3, 1.5f);
 		Add<AskQuestionButtonController>(go).clickedImage = Art("ask_button_pressed", 300, 150);
 		Anim(go, "Shown", new[] { "Hidden" }, "show", "Shown", "hide", "Hidden");
+		Add<ButtonSoundScript>(go);
 		return go;
 	}
 
@@ -257,7 +265,7 @@ public static partial class Scenes
 		summary.typeImage = Picture(content, "Type", 3, 4);
 		summary.summaryTextBox = Label(content, "Summary", "", 0, 1);
 		summary.questionTextBox = Label(single, "GuessQuestion", "Is the bookworm in this book?", 0, -6).gameObject;
-		summary.guessButton = Btn(single, "Guess", "Guess", summary.onGuessButtonClicked, 0, -7.5f).gameObject;
+		summary.guessButton = Clicks(Btn(single, "Guess", "Guess", summary.onGuessButtonClicked, 0, -7.5f)).gameObject;
 		summary.buyButton = Btn(single, "Buy", "Buy", null, 0, -7.5f).gameObject;
 		summary.buyButton.SetActive(false);
 		summary.multipleBookSummaryCanvas = Add<Canvas>(Obj("MultipleBooks", go.transform));
@@ -274,7 +282,7 @@ public static partial class Scenes
 		e.type = Picture(entry.transform, "Type", 300, 0);
 		e.summary = Label(entry.transform, "Summary", "", 0, -200);
 		summary.summaryContentPrefab = entry;
-		Btn(go.transform, "Close", "Close", popup.hideScreen, 5.5f, 8.5f);
+		Clicks(Btn(go.transform, "Close", "Close", popup.hideScreen, 5.5f, 8.5f));
 		return go;
 	}
 
@@ -286,7 +294,7 @@ public static partial class Scenes
 		UIObjectivePopup popup = Add<UIObjectivePopup>(go);
 		popup.levelText = Label(go.transform, "ObjectiveLevel", "", 0, 3).gameObject;
 		popup.objectiveText = Label(go.transform, "Objective", "", 0, 1).gameObject;
-		popup.buttonPlay = Btn(go.transform, "Play", "Play", popup.onPlayPressed, 0, -3).gameObject;
+		popup.buttonPlay = Clicks(Btn(go.transform, "Play", "Play", popup.onPlayPressed, 0, -3)).gameObject;
 		popup.allChildren = new[] { popup.levelText, popup.objectiveText, popup.buttonPlay };
 		return go;
 	}
