@@ -81,21 +81,22 @@ public static partial class Scenes
 				librarian.starBar = starBar;
 			}
 			if (script is GameFTUEScreenScript ftue) {
-				ftue.slide_Welcome_Prefab = Slide(null, "Welcome", "Welcome! Find the bookworm.", new Rect(0, 0, 0, 0));
-				ftue.slide_PressAskButton_Prefab = Slide(null, "PressAsk", "Tap the ask button", new Rect(618, 10, 300, 200));
-				ftue.slide_SelectQuestion_Prefab = Slide(null, "SelectQuestion", "Pick a question", new Rect(100, 400, 1336, 1000));
-				ftue.slide_SelectCategory_Prefab = Slide(null, "SelectCategory", "Pick a category", new Rect(100, 1500, 1336, 200));
-				ftue.slide_SelectQuestionTitle_Prefab = Slide(null, "SelectQuestionTitle", "Pick a question about the title", new Rect(100, 400, 1336, 1000));
-				ftue.slide_SelectBook_Prefab = Slide(null, "SelectBook", "Tap the book you think hides the bookworm", new Rect(100, 1100, 1336, 700));
-				ftue.slide_GuessBook_Prefab = Slide(null, "GuessBook", "Guess this book", new Rect(468, 100, 600, 200));
+				GameObject[] slides = Slides(null);
+				ftue.slide_PressAskButton_Prefab = slides[0];
+				ftue.slide_SelectQuestion_Prefab = slides[1];
+				ftue.slide_SelectCategory_Prefab = slides[2];
+				ftue.slide_SelectQuestionTitle_Prefab = slides[3];
+				ftue.slide_SelectBook_Prefab = slides[4];
+				ftue.slide_GuessBook_Prefab = slides[5];
 			}
 			if (script is GameTutorialScreenScript tutorial) {
-				tutorial.slide_PressAskButton = Slide(s, "PressAsk", "Tap the ask button", new Rect(618, 10, 300, 200));
-				tutorial.slide_SelectQuestion = Slide(s, "SelectQuestion", "Pick a question", new Rect(100, 400, 1336, 1000));
-				tutorial.slide_SelectCategory = Slide(s, "SelectCategory", "Pick a category", new Rect(100, 1500, 1336, 200));
-				tutorial.slide_SelectQuestionTitle = Slide(s, "SelectQuestionTitle", "Pick a question about the title", new Rect(100, 400, 1336, 1000));
-				tutorial.slide_SelectBook = Slide(s, "SelectBook", "Tap the book you think hides the bookworm", new Rect(100, 1100, 1336, 700));
-				tutorial.slide_GuessBook = Slide(s, "GuessBook", "Guess this book", new Rect(468, 100, 600, 200));
+				GameObject[] slides = Slides(s);
+				tutorial.slide_PressAskButton = slides[0];
+				tutorial.slide_SelectQuestion = slides[1];
+				tutorial.slide_SelectCategory = slides[2];
+				tutorial.slide_SelectQuestionTitle = slides[3];
+				tutorial.slide_SelectBook = slides[4];
+				tutorial.slide_GuessBook = slides[5];
 			}
 		}
 		return screen;
@@ -341,6 +342,22 @@ public static partial class Scenes
 		Add<SpriteRenderer>(go).sprite = Art("worm", 150, 150);
 		if (seconds > 0) Add<DestroyDelayScript>(go).delayInSeconds = seconds;
 		return go;
+	}
+
+	/// <summary>
+	/// The guided steps' slides, each with its hole (texture pixels from the bottom left) over what it points at:
+	/// the ask button, the question list, the category tabs, the question list, the shelves, the guess button.
+	/// </summary>
+	static GameObject[] Slides(Transform parent)
+	{
+		return new[] {
+			Slide(parent, "PressAsk", "Tap the ask button", new Rect(618, 10, 300, 200)),
+			Slide(parent, "SelectQuestion", "Pick a question", new Rect(100, 400, 1336, 1000)),
+			Slide(parent, "SelectCategory", "Pick a category", new Rect(100, 1624, 1336, 200)),
+			Slide(parent, "SelectQuestionTitle", "Pick a question about the title", new Rect(100, 400, 1336, 1000)),
+			Slide(parent, "SelectBook", "Tap the book you think hides the bookworm", new Rect(100, 1100, 1336, 700)),
+			Slide(parent, "GuessBook", "Guess this book", new Rect(468, 100, 600, 200)),
+		};
 	}
 
 	/// <summary>A tutorial slide: a dimmed overlay with a hole and its hint; a prefab, or an inactive child.</summary>

@@ -10,15 +10,9 @@ public static partial class Scenes
 	/// </summary>
 	static void TitleParts(ScreenManager screens)
 	{
-		GameObject overlay = Prefab("Overlay");
-		overlay.AddComponent<SpriteRenderer>().sprite = TitleArt("overlay", 1536, 2048);
-		screens.overlayPrefab = overlay;
+		GameObject overlay = ScreenManagerPrefabs(screens);
 		screens.overlayTitle = TitleOverlay("OverlayTitle");
 		screens.overlayGame = TitleOverlay("OverlayGame");
-		screens.floatMessagePrefab = Prefab("FloatingMessage");
-		screens.floatMessagePrefab.SetActive(false);
-		Add<UIFloatingMessage>(screens.floatMessagePrefab).textField = Label(screens.floatMessagePrefab.transform, "Text", "").gameObject;
-		Anim(screens.floatMessagePrefab, "Idle", new string[0], "start", "Float");
 		screens.exitFromTitleScreenPopupPrefab = TitleExitPopup("ExitTitlePopup", "Do you want to exit the game?");
 		screens.exitFromGameScreenPopupPrefab = TitleExitPopup("ExitGamePopup", "Leave this level?");
 
@@ -63,6 +57,18 @@ public static partial class Scenes
 		VersionIconsController pullDown = Add<VersionIconsController>(versions);
 		Add<ButtonSoundScript>(Btn(versions.transform, "Versions", "Versions", pullDown.onPullDownMenuClicked, 1, -5.6f).gameObject);
 		Add<ButtonSoundScript>(Btn(versions.transform, "TableTop", "Tabletop Game", pullDown.openTableTopLink, 1.5f, -2.5f).gameObject);
+	}
+
+	/// <summary>The prefabs every ScreenManager instantiates: the overlay placed behind popups and the floating message.</summary>
+	static GameObject ScreenManagerPrefabs(ScreenManager screens)
+	{
+		screens.overlayPrefab = Prefab("Overlay");
+		screens.overlayPrefab.AddComponent<SpriteRenderer>().sprite = TitleArt("overlay", 1536, 2048);
+		screens.floatMessagePrefab = Prefab("FloatingMessage");
+		screens.floatMessagePrefab.SetActive(false);
+		Add<UIFloatingMessage>(screens.floatMessagePrefab).textField = Label(screens.floatMessagePrefab.transform, "Text", "").gameObject;
+		Anim(screens.floatMessagePrefab, "Idle", new string[0], "start", "Float");
+		return screens.overlayPrefab;
 	}
 
 	/// <summary>A placeholder sprite of the given pixel size (100 pixels a unit), as a scene's art asset.</summary>
