@@ -3,7 +3,6 @@
 // GA_Queue and the log only.
 using System.Collections;
 using System.Collections.Generic;
-using System.Collections.ObjectModel;
 
 /// <summary>
 /// Entry point: GA.API.Design.NewEvent queues a design event; GA.LogWarning writes a warning.
@@ -39,14 +38,9 @@ public static class GA {
 		}
 
 		/// <summary>
-		/// Queues one design event holding only its id. A null or empty id is not queued; a
-		/// warning is logged instead.
+		/// Queues one design event holding only its id.
 		/// </summary>
 		public void NewEvent(string eventName) {
-			if (string.IsNullOrEmpty(eventName)) {
-				LogWarning("GA: design event without an id; event will not be added to queue");
-				return;
-			}
 			Hashtable table = new Hashtable();
 			table.Add(EVENT_ID_KEY, eventName);
 			GA_Queue.AddItem(table, GA_Submit.CategoryType.GA_Design, false);
@@ -92,7 +86,7 @@ public static class GA_ServerFieldTypes {
 	/// <summary>
 	/// The key each field is queued under. Read-only; every FieldType has a distinct key.
 	/// </summary>
-	public static readonly IReadOnlyDictionary<FieldType, string> Fields = new ReadOnlyDictionary<FieldType, string>(new Dictionary<FieldType, string> {
+	public static readonly Dictionary<FieldType, string> Fields = new Dictionary<FieldType, string> {
 		{ FieldType.Gender, "gender" },
 		{ FieldType.Birth_year, "birth_year" },
 		{ FieldType.Friend_Count, "friend_count" },
@@ -111,5 +105,5 @@ public static class GA_ServerFieldTypes {
 		{ FieldType.InstallKeyword, "install_keyword" },
 		{ FieldType.FacebookID, "facebook_id" },
 		{ FieldType.AndroidAdID, "android_ad_id" }
-	});
+	};
 }
