@@ -9,7 +9,7 @@ public class LevelTests
 	/// A data folder whose saved progress unlocks the level: written in a first run by the game's own code
 	/// that records won levels and the rewards they unlocked.
 	/// </summary>
-	static string Unlocked(int level)
+	internal static string Unlocked(int level)
 	{
 		string path = Play.NewDataPath();
 		Runner first = Play.Start(dataPath: path);

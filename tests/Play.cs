@@ -28,19 +28,14 @@ public static class Play
 	}
 
 	/// <summary>
-	/// A level opened as a tap on its map icon opens it: GameScene loaded with the mode and level set.
+	/// A level opened as a player opens it: the title's challenge or librarian button, then its icon on the map.
 	/// Levels past the first need saved progress that unlocks them (write it with a first run).
 	/// </summary>
 	public static Runner OpenLevel(int level, bool librarian = false, string dataPath = null)
 	{
-		ResetStatics();
-		Environment.SetEnvironmentVariable("GAME_DATA_PATH", dataPath ?? NewDataPath());
-		ScreenManager.transitionFromLevelScreen = true;
-		var runner = new Runner();
-		runner.Start("GameScene", () => {
-			GameState.Instance.isLibrarianMode = librarian;
-			GameState.Instance.currentLevelID = level;
-		});
+		Runner runner = Map(librarian, dataPath);
+		runner.Do("click Level" + level, "wait 0.1");
+		Assert.Equal("GameScene", Engine.currentScene);
 		return runner;
 	}
 

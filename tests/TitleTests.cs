@@ -100,6 +100,28 @@ public class TitleTests
 	}
 
 	[Fact]
+	public void J4_ExitPopupDuringALevelAndFromItsSettings()
+	{
+		Runner game = Play.OpenLevel(2, dataPath: LevelTests.Unlocked(2));
+		string popup = game.Do("wait 6", "click Play", "key escape", "wait 1", "show");
+		Assert.Contains("\"Leave this level?\"", popup);
+		Assert.True(GameState.Instance.IsGamePaused);
+		Assert.DoesNotContain("Yes [button]", game.Do("click No", "wait 1", "show"));
+		Assert.False(GameState.Instance.IsGamePaused);
+		game.Do("key escape", "wait 1", "click Yes", "wait 1");
+		Assert.Equal("LevelMapScene", Engine.currentScene);
+		Assert.Equal(3, GameState.Instance.currentLevelID);
+
+		popup = game.Do("click Level2", "wait 6", "click Menu", "wait 1", "click Exit", "wait 1", "show");
+		Assert.Contains("\"Leave this level?\"", popup);
+		Assert.DoesNotContain("Music [tap]", popup);
+		Assert.DoesNotContain("Yes [button]", game.Do("click No", "wait 1", "show"));
+		Assert.False(GameState.Instance.IsGamePaused);
+		game.Do("click Menu", "wait 1", "click Exit", "wait 1", "click Yes", "wait 1");
+		Assert.Equal("LevelMapScene", Engine.currentScene);
+	}
+
+	[Fact]
 	public void SecondEscapeShowsNoSecondExitPopupAndAClosedOneOpensAgain()
 	{
 		Runner game = Play.Start();
