@@ -6,13 +6,11 @@ using Xunit;
 
 public class RewardsTests
 {
-	/// <summary>The title's achievements or store button: its ScreenManager method, then the scene loads.</summary>
+	/// <summary>The title's achievements or store button tapped, then the scene loads.</summary>
 	static Runner OpenFromTitle(bool store, string dataPath)
 	{
 		Runner game = Play.Start("GameScene", dataPath);
-		ScreenManager screens = Camera.main.GetComponent<ScreenManager>();
-		if (store) screens.displayStoreScreen(); else screens.displayAchievementsScreen();
-		game.Do("wait 0.1");
+		game.Do(store ? "click Store" : "click Achievements", "wait 0.1");
 		return game;
 	}
 
@@ -26,6 +24,12 @@ public class RewardsTests
 	{
 		StoreIconController icon = All<StoreIconController>().Single(i => i.data.Name.ToString() == name);
 		return icon.imageObject.GetComponent<Image>().sprite.name;
+	}
+
+	/// <summary>The sprite of the drawn object named NAME.</summary>
+	static string Sprite(Runner game, string name)
+	{
+		return game.Find(name)?.GetComponent<SpriteRenderer>().sprite.name;
 	}
 
 	[Fact]
@@ -77,6 +81,17 @@ public class RewardsTests
 		Assert.Equal("store_backgrounds_disabled_2", StoreIcon("ISLAND"));
 		game.Do("click Close", "wait 0.5", "click Back", "wait 0.1");
 		Assert.Equal("GameScene", Engine.currentScene);
+
+		// The choice in use: the bookshelf's and the level's background, the bookworm hiding, on the game over screen and the map.
+		game.Do("click Bookshelf", "wait 0.1");
+		Assert.Equal("desert_bg", Sprite(game, "Background"));
+		game.Do("click Back", "wait 0.1", "click Challenge", "wait 0.1", "click Level10", "wait 1");
+		Assert.Equal("desert_bg", Sprite(game, "Background"));
+		Assert.Equal("pirate_hiding", Sprite(game, "PIRATE hiding(Clone)"));
+		game.Do("wait 6", "click Play", "click book 0 on shelf 0", "wait 1", "click Guess", "wait 7");
+		Assert.Equal("pirate", Sprite(game, "Pirate(Clone)"));
+		game.Do("click Map", "wait 1");
+		Assert.StartsWith("map_pirate_", Play.Live<BookwormAnimationScript>().GetComponent<Image>().sprite.name);
 		game.Stop();
 
 		Play.Start("GameScene", path);

@@ -334,11 +334,11 @@ public static partial class Scenes
 		return go;
 	}
 
-	/// <summary>A bookworm avatar; with seconds > 0 it is an animation that removes itself.</summary>
+	/// <summary>A bookworm avatar, its art named after it; with seconds > 0 it is an animation that removes itself.</summary>
 	static GameObject WormPrefab(string name, float seconds)
 	{
 		GameObject go = Prefab(name);
-		Add<SpriteRenderer>(go).sprite = Art("worm", 150, 150);
+		Add<SpriteRenderer>(go).sprite = Art(name.ToLower().Replace(' ', '_'), 150, 150);
 		if (seconds > 0) Add<DestroyDelayScript>(go).delayInSeconds = seconds;
 		return go;
 	}
