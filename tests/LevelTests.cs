@@ -195,13 +195,11 @@ public class LevelTests
 		Runner game = Open(2, path, seed: 7);
 		game.Do("click Play");
 		Guess(game, Shelf.BookWormBookIDs[0]);
-		game.Do("wait 7");
+		game.Do("wait 8", "click Close", "wait 1", "click Map", "wait 1", "click Back", "wait 0.1", "click Store", "wait 0.1",
+			"click MERMAID", "click Back", "wait 0.1", "click Menu", "wait 1", "click Music", "click Effects");
 		GameState.Instance.isLibrarianMode = true;
 		GameState.Instance.setLevelState(1, true, 2);
 		GameState.Instance.SaveData();
-		StoreState.Instance.SetItemState(AllStoreItemsData.BOOKWORM.MERMAID, StoreItemData.STATE.SELECTED);
-		SoundManager.MusicState = SoundManager.SOUND_STATE.STOPPED;
-		SoundManager.Instance.disableSFX();
 		game.Do("quit");
 
 		Runner again = Play.Start(dataPath: path);
