@@ -1,7 +1,6 @@
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 
 public class ComponentsTests
@@ -53,35 +52,30 @@ public class ComponentsTests
 	}
 
 	/// <summary>
-	/// The components the title and game screens carry, on objects built as their prefabs carry them
-	/// (this worktree's scenes do not hold them yet): a floating message shows and goes, a delayed
-	/// message removes itself, buttons click, the home buttons log their position.
+	/// The components where the scenes place them: the title's home buttons log their position and its
+	/// buttons click; ScreenManager's floating message (no tap shows it in GameScene) shows and goes; the map
+	/// decorations in view start animating, the one out of view does not; the game screen's message removes itself.
 	/// </summary>
 	[Fact]
 	public void J18_PlacedComponentsRun()
 	{
-		Runner game = Play.Start();
-		ScreenManager screens = Camera.main.GetComponent<ScreenManager>();
-		GameObject message = Kit.Prefab("FloatingMessage");
-		Kit.Anim(message, "Idle", new string[0], "start", "Float");
-		UIFloatingMessage floating = message.AddComponent<UIFloatingMessage>();
-		floating.textField = Kit.Label(message.transform, "Text", "").gameObject;
-		message.SetActive(false);
-		screens.floatMessagePrefab = message;
-		screens.showFloatingMessage(GameConstants.MESSAGE_ON_TIME_UP);
-		Kit.Label(null, "Answer", "YES").gameObject.AddComponent<DestroyDelayScript>().delayInSeconds = 1;
-		Button play = Kit.Btn(null, "Play", "Play", null, 0, -5);
-		play.gameObject.AddComponent<ButtonSoundScript>();
-		Kit.Obj("Buttons", null, 1, -3).AddComponent<HomeScreenButtonsController>();
-		string shown = game.Do("wait 0.02", "click Play", "show");
-		Assert.Contains("\"TIME UP!\"", shown);
-		Assert.Contains("Answer \"YES\"", shown);
+		Runner game = Play.Start(dataPath: LevelTests.Unlocked(2));
+		Assert.Contains("(0.0, 0.0, 0.0)", game.Log);
+		Camera.main.GetComponent<ScreenManager>().showFloatingMessage(GameConstants.MESSAGE_ON_TIME_UP);
+		string shown = game.Do("click Full Version", "show");
+		Assert.Contains("Text \"TIME UP!\"", shown);
 		Assert.Contains("[sound BUTTON_CLICK]", shown);
-		Assert.Contains("(1.0, -3.0, 0.0)", game.Log);
 		Assert.Equal("Float", Play.Live<UIFloatingMessage>().GetComponent<Animator>().state);
-		shown = game.Do("wait 1", "show");
-		Assert.DoesNotContain("YES", shown);
-		Assert.Contains("TIME UP!", shown);
-		Assert.DoesNotContain("TIME UP!", game.Do("wait 1.3", "show"));
+		Assert.DoesNotContain("TIME UP!", game.Do("click Close", "wait 2.5", "show"));
+
+		game.Do("click Challenge", "wait 1");
+		Assert.All(new[] { "Butterfly", "Birds", "Bird1", "Bird2" }, name => Assert.Equal("Play", GameObject.Find(name).GetComponent<Animator>().state));
+		Assert.Equal("Idle", GameObject.Find("Windmill").GetComponent<Animator>().state);
+
+		game.Do("click Level2", "wait 6", "click Play");
+		ShelfDynamicBookScript shelf = Play.Live<ShelfDynamicBookScript>();
+		shown = game.Do("click " + shelf.getBookFromBookID(shelf.BookWormBookIDs[0]).name, "wait 1", "click Guess", "wait 1", "show");
+		Assert.Contains("Bingo(Clone) \"CONGRATULATIONS !!\"", shown);
+		Assert.DoesNotContain("CONGRATULATIONS", game.Do("wait 3.5", "show"));
 	}
 }
