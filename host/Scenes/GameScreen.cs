@@ -25,7 +25,7 @@ public static partial class Scenes
 		GameObject shelves = ShelfContainer(s);
 		Text movesLeft = Label(s, "MovesLeft", "", 4.5f, 9.6f);
 		Text timeLeft = Label(s, "TimeLeft", "", 4.5f, 8.9f);
-		Text level = Label(s, "LevelNumber", "", -4.5f, 9.6f);
+		Text level = Label(s, "LevelNumber", "", -4.5f, 8.9f);
 		GameObject ask = AskButton(s);
 		GameObject panel = QuestionPanel(s);
 		GameObject summary = SummaryPopup(s);
