@@ -39,6 +39,12 @@ public class AllLevelsData
 		"Find the bookworm in 7 moves.",
 		"Tap a book to hide the bookworm in it, then answer each of the librarian's questions within 30 seconds. Three wrong answers end the level.");
 	
+	private static readonly LevelObjectiveData _level7 = new LevelObjectiveData(7, 8, -1, 3, 18,
+		new StarTargetData[]{new StarTargetData(2, 6, 150.0f), new StarTargetData(3, 5, 120.0f)},
+		_allCategoryIDs, null, 0.75f, true, 2, null, 30,
+		"Find both bookworms in 8 moves.",
+		"Tap two books to hide the two bookworms, then answer each of the librarian's questions within 30 seconds. Three wrong answers end the level.");
+	
 	private static readonly LevelObjectiveData _level8 = new LevelObjectiveData(8, 7, 180, 3, 18,
 		new StarTargetData[]{new StarTargetData(2, 5, 120.0f), new StarTargetData(3, 4, 90.0f)},
 		_allCategoryIDs, null, 0.75f, true, 1, null, 30,
@@ -207,7 +213,7 @@ public class AllLevelsData
 		_level4,
 		new LevelObjectiveData(_level4, 5),
 		_level6,
-		new LevelObjectiveData(_level6, 7),
+		_level7,
 		_level8,
 		_level9,
 		_level10,

@@ -99,7 +99,7 @@ public class LibrarianTests
 	public void TwoBookworms_SameBookTwiceHidesOneThere_HelpShowsBothBooks()
 	{
 		UnityEngine.Random.rng = new System.Random(1);
-		Runner game = Play.OpenLevel(26, librarian: true, dataPath: Reached(GameConstants.UNLOCK_LIBRARIAN_MODE_ON, 26));
+		Runner game = Play.OpenLevel(7, librarian: true, dataPath: Reached(GameConstants.UNLOCK_LIBRARIAN_MODE_ON, 7));
 		game.Do("wait 6", "click Play", "wait 1");
 		string shown = game.Do(Book(0), Book(0), "wait 7", "show");
 		Assert.Contains("HideMessage \"Hide second bookworm in book\"", shown);
