@@ -28,7 +28,9 @@ public static partial class Scenes
 		BookSummaryShelfController shelfController = Add<BookSummaryShelfController>(controller);
 		shelfController.ShelvesContainer = shelves;
 		shelfController.GameBackground = background.gameObject;
-		shelfController.BookSummaryPopup = SummaryPopup();
+		shelfController.BookSummaryPopup = SummaryPopup(null);
+		shelfController.BookSummaryPopup.GetComponent<PopupScreensController>().showOverlay = false;
+		shelfController.BookSummaryPopup.SetActive(false);
 
 		Btn(null, "Back", "Back", manager.displayTitleScreen, -6.5f, 9.5f);
 	}
@@ -64,35 +66,5 @@ public static partial class Scenes
 		script.booksLeftNumberText = Label(canvas.transform, "BooksLeftNumber", "", 0, 40).gameObject;
 		script.booksLeftText = Label(canvas.transform, "BooksLeftText", "Books Left", 0, -20).gameObject;
 		return tag;
-	}
-
-	/// <summary>
-	/// The summary popup, inactive until BookSummaryShelfController starts; its Animator's Hidden state keeps it
-	/// undrawn until Show. No ScreenManager is in this scene, so it places no overlay.
-	/// </summary>
-	static GameObject SummaryPopup()
-	{
-		GameObject popup = Obj("BookSummaryPopup");
-		SummaryContentController summary = Add<SummaryContentController>(popup);
-		PopupScreensController screens = Add<PopupScreensController>(popup);
-		screens.showOverlay = false;
-		Anim(popup, "Hidden", new[] { "Hidden" }, "Show", "Shown", "Hide", "Hidden");
-
-		summary.singleBookSummaryCanvas = Add<Canvas>(Obj("SingleBookSummaryCanvas", popup.transform));
-		Transform content = Obj("SingleContentContainer", summary.singleBookSummaryCanvas.transform).transform;
-		summary.singleContentContainer = content.gameObject;
-		summary.titleTextBox = Label(content, "Title", "", 0, 7);
-		summary.symbolImage = Picture(content, "Symbol", -4, 5.5f);
-		summary.typeImage = Picture(content, "Type", 4, 5.5f);
-		summary.authorTextBox = Label(content, "Author", "", 0, 5);
-		summary.publishedYearTextBox = Label(content, "PublishedYear", "", 0, 4);
-		summary.GenreTextBox = Label(content, "Genre", "", 0, 3);
-		summary.summaryTextBox = Label(content, "Summary", "", 0, 0);
-		summary.questionTextBox = Label(popup.transform, "Question", "", 0, -5).gameObject;
-		summary.guessButton = Btn(popup.transform, "Guess", "Guess", summary.onGuessButtonClicked, 0, -6.5f).gameObject;
-		summary.buyButton = Btn(popup.transform, "Buy", "Buy", null, 0, -6.5f).gameObject;
-		Btn(popup.transform, "Close", "Close", screens.hideScreen, 5, 8);
-		popup.SetActive(false);
-		return popup;
 	}
 }

@@ -174,12 +174,7 @@ public static partial class Scenes
 		shelf.topShelfPrefab = ShelfPiece("TopShelf", 1300, 40, true);
 		shelf.middleShelfPrefab = ShelfPiece("MiddleShelf", 1300, 40, true);
 		shelf.bottomShelfPrefab = ShelfPiece("BottomShelf", 1300, 40, true);
-		GameObject book = Prefab("Book");
-		book.tag = GameConstants.TAG_BOOK;
-		Add<SpriteRenderer>(book);
-		Add<UIBook>(book);
-		Anim(book, "Idle", new string[0], "shake1", "Shake1", "shake2", "Shake2");
-		shelf.bookPrefab = book;
+		shelf.bookPrefab = BookPrefab();
 		GameObject tag = Prefab("BooksLeftTag");
 		Add<SpriteRenderer>(tag).sprite = Art("books_left_tag", 200, 150);
 		UIBooksLeftTag left = Add<UIBooksLeftTag>(tag);

@@ -42,14 +42,10 @@ public static partial class Scenes
 		for (int i = 0; i < buttons.Length; i++) {
 			script.allChildren[i] = buttons[i].gameObject;
 			Add<ButtonSoundScript>(buttons[i].gameObject);
-			CanvasObjectBasicAnim anim = Add<CanvasObjectBasicAnim>(buttons[i].gameObject);
-			anim.apply_values_on_start = false;
-			anim.wait_trigger = true;
+			CanvasObjectBasicAnim anim = TriggeredTween(buttons[i].gameObject, 0.3f);
 			anim.animate_scale = true;
 			anim.start_scale = new Vector3(0.8f, 0.8f, 1);
 			anim.end_scale = Vector3.one;
-			anim.duration = 0.3f;
-			anim.ease_transition = Interpolate.EaseType.EaseOutExpo;
 		}
 
 		// The pull-down version menu: the script parks it above the view; its tab hangs into view.
@@ -83,6 +79,17 @@ public static partial class Scenes
 		go.AddComponent<SpriteRenderer>().sprite = TitleArt("overlay", 1536, 2048);
 		go.SetActive(false);
 		return go;
+	}
+
+	/// <summary>A UI tween that waits for its script's trigger, easing out over the duration.</summary>
+	static CanvasObjectBasicAnim TriggeredTween(GameObject go, float duration)
+	{
+		CanvasObjectBasicAnim anim = Add<CanvasObjectBasicAnim>(go);
+		anim.apply_values_on_start = false;
+		anim.wait_trigger = true;
+		anim.duration = duration;
+		anim.ease_transition = Interpolate.EaseType.EaseOutExpo;
+		return anim;
 	}
 
 	/// <summary>
@@ -173,12 +180,7 @@ public static partial class Scenes
 		foreach (string text in pages) {
 			GameObject page = Label(help.screensContainer.transform, "Page" + (help.helpscreens.Count + 1), text).gameObject;
 			((RectTransform)page.transform).sizeDelta = new Vector2(657, 900);
-			CanvasObjectBasicAnim anim = Add<CanvasObjectBasicAnim>(page);
-			anim.apply_values_on_start = false;
-			anim.wait_trigger = true;
-			anim.animate_position = true;
-			anim.duration = 0.5f;
-			anim.ease_transition = Interpolate.EaseType.EaseOutExpo;
+			TriggeredTween(page, 0.5f).animate_position = true;
 			Add<HelpScreenObject>(page);
 			help.helpscreens.Add(page);
 		}

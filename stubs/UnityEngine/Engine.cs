@@ -91,10 +91,16 @@ namespace UnityEngine
 		/// <summary>Awake (once), OnEnable and a pending Start for each component of an object that has just become active.</summary>
 		internal static void Activate(GameObject go)
 		{
+			ForEachActive(go, ActivateComponent);
+		}
+
+		/// <summary>Each component of a live object and of its active children, outside a build.</summary>
+		static void ForEachActive(GameObject go, Action<Component> each)
+		{
 			if (building > 0 || !IsLive(go)) return;
-			foreach (Component c in go.components.ToArray()) ActivateComponent(c);
+			foreach (Component c in go.components.ToArray()) each(c);
 			foreach (Transform child in go.transform.children.ToArray())
-				if (child.gameObject.activeSelf) Activate(child.gameObject);
+				if (child.gameObject.activeSelf) ForEachActive(child.gameObject, each);
 		}
 
 		internal static void ActivateComponent(Component c)
@@ -113,10 +119,7 @@ namespace UnityEngine
 
 		internal static void Deactivate(GameObject go)
 		{
-			if (building > 0 || !IsLive(go)) return;
-			foreach (Component c in go.components.ToArray()) DeactivateComponent(c);
-			foreach (Transform child in go.transform.children.ToArray())
-				if (child.gameObject.activeSelf) Deactivate(child.gameObject);
+			ForEachActive(go, DeactivateComponent);
 		}
 
 		internal static void DeactivateComponent(Component c)
@@ -166,7 +169,7 @@ namespace UnityEngine
 		static void Broadcast(string name)
 		{
 			foreach (MonoBehaviour mb in Behaviours())
-				if (mb.enabled && !mb.destroyCalled && mb.gameObject.activeInHierarchy) Message(mb, name);
+				if (mb.gameObject.activeInHierarchy) Message(mb, name);
 		}
 
 		/// <summary>One frame of the player loop at the fixed time step.</summary>
@@ -200,9 +203,7 @@ namespace UnityEngine
 			if (pendingScene != null) {
 				string scene = pendingScene;
 				pendingScene = null;
-				foreach (GameObject go in objects.ToArray())
-					if (go.transform.parent == null && !go.dontDestroy && !go.isDestroyed) Object.Destroy(go);
-				FlushDestroys();
+				DestroyRoots(true);
 				Build(scene);
 			}
 		}
@@ -211,10 +212,16 @@ namespace UnityEngine
 		internal static void Shutdown()
 		{
 			Broadcast("OnApplicationQuit");
-			foreach (GameObject go in objects.ToArray())
-				if (go.transform.parent == null && !go.isDestroyed) Object.Destroy(go);
-			FlushDestroys();
+			DestroyRoots(false);
 			PlayerPrefs.Save();
+		}
+
+		/// <summary>Destroys every root object now, but those kept by DontDestroyOnLoad when asked.</summary>
+		static void DestroyRoots(bool keepDontDestroy)
+		{
+			foreach (GameObject go in objects.ToArray())
+				if (go.transform.parent == null && !(keepDontDestroy && go.dontDestroy) && !go.isDestroyed) Object.Destroy(go);
+			FlushDestroys();
 		}
 
 		/// <summary>Start for the behaviours enabled since the last call: at the frame's start, and before LateUpdate for those made during Update.</summary>
