@@ -59,7 +59,7 @@ public class ComponentsTests
 	[Fact]
 	public void J18_PlacedComponentsRun()
 	{
-		Runner game = Play.Start(dataPath: LevelTests.Unlocked(2));
+		Runner game = Play.Start(dataPath: Play.Reached(2));
 		Assert.Contains("(0.0, 0.0, 0.0)", game.Log);
 		Camera.main.GetComponent<ScreenManager>().showFloatingMessage(GameConstants.MESSAGE_ON_TIME_UP);
 		string shown = game.Do("click Full Version", "show");

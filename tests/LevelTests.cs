@@ -5,23 +5,6 @@ using Xunit;
 
 public class LevelTests
 {
-	/// <summary>
-	/// A data folder whose saved progress unlocks the level: written in a first run by the game's own code
-	/// that records won levels and the rewards they unlocked.
-	/// </summary>
-	internal static string Unlocked(int level)
-	{
-		string path = Play.NewDataPath();
-		Runner first = Play.Start(dataPath: path);
-		for (int i = 1; i < level; i++) GameState.Instance.setLevelState(i, true, 3);
-		GameState.Instance.setLevelState(level, false, 0);
-		GameState.Instance.SaveData();
-		AchievementState.Instance.CheckForNewAchievements();
-		StoreState.Instance.CheckForNewBackgrounds();
-		first.Do("quit");
-		return path;
-	}
-
 	/// <summary>The level opened from its map icon, its bookworms hidden by a seeded draw, the objective popup shown.</summary>
 	static Runner Open(int level, string path, int seed = 0)
 	{
@@ -57,7 +40,7 @@ public class LevelTests
 	[Fact]
 	public void J7_ChallengeLevel_AsksFilterAndRemoveBooks_GuessWins()
 	{
-		Runner game = Open(15, Unlocked(15));
+		Runner game = Open(15, Play.Reached(15));
 		string shown = game.Do("show");
 		Assert.Contains("ObjectiveLevel \"Level 15\"", shown);
 		Assert.Contains("Play [button]", shown);
@@ -90,7 +73,7 @@ public class LevelTests
 	[Fact]
 	public void HarmlessMistakes_BookBeforePlayAndAskWithoutQuestion()
 	{
-		Runner game = Open(8, Unlocked(8));
+		Runner game = Open(8, Play.Reached(8));
 		string shown = game.Do("click " + Shelf.getBookFromBookID(Shelf.bookIDs[0]).name, "wait 3", "show");
 		Assert.Contains("Guess [button]", shown);
 		Assert.Contains("\"Time Left: 03:00\"", shown);
@@ -106,7 +89,7 @@ public class LevelTests
 	[Fact]
 	public void TimedLevel_ClockRunsFromPlay_StarsByTime_TimeUpLoses()
 	{
-		Runner game = Open(8, Unlocked(8));
+		Runner game = Open(8, Play.Reached(8));
 		Assert.Contains("\"Time Left: 03:00\"", game.Do("wait 2", "show"));
 		string shown = game.Do("click Play", "wait 100", "show");
 		Assert.Matches("Time Left: 01:(19|20)", shown);
@@ -123,7 +106,7 @@ public class LevelTests
 	[Fact]
 	public void ShakeOnlyLevel_KeepsBooks_UntilMovesRunOut()
 	{
-		Runner game = Open(10, Unlocked(10));
+		Runner game = Open(10, Play.Reached(10));
 		game.Do("click Play");
 		string shown = "";
 		for (int q = 0; q < 9; q++)
@@ -137,7 +120,7 @@ public class LevelTests
 	[Fact]
 	public void J8_GameOver_StarsNextLevelSaved_ReplayAndNext()
 	{
-		string path = Unlocked(2);
+		string path = Play.Reached(2);
 		Runner game = Open(2, path);
 		string shown = game.Do("click Play") + Guess(game, Shelf.BookWormBookIDs[0]) + game.Do("wait 7", "show");
 		Assert.Contains("LevelResult \"Level 2 Completed\"", shown);
@@ -163,7 +146,7 @@ public class LevelTests
 	[Fact]
 	public void J9_WinningLevel5_ShowsLibrarianModeOverAvatar()
 	{
-		Runner game = Open(5, Unlocked(5), seed: 4);
+		Runner game = Open(5, Play.Reached(5), seed: 4);
 		Assert.Equal(15, Shelf.BookWormBookIDs[0]);
 		string shown = game.Do("click Play") + Guess(game, 15) + game.Do("wait 8", "show");
 		Assert.Contains("Librarian Mode Unlocked!", shown);
@@ -180,7 +163,7 @@ public class LevelTests
 	[InlineData(2, 0, 1, "LUCKY DUCK\\nAchievement Unlocked!")]
 	public void Rewards_AvatarThenBackgroundThenAchievement(int level, int seed, int questions, string reward)
 	{
-		Runner game = Open(level, Unlocked(level), seed);
+		Runner game = Open(level, Play.Reached(level), seed);
 		game.Do("click Play");
 		for (int q = 0; q < questions; q++)
 			game.Do("click Ask", "wait 1", "click " + KeepingQuestion(16).Text, "click Ask", "wait 3");
@@ -191,7 +174,7 @@ public class LevelTests
 	[Fact]
 	public void J17_SavedProgress_KeptAfterQuitAndRestart()
 	{
-		string path = Unlocked(2);
+		string path = Play.Reached(2);
 		Runner game = Open(2, path, seed: 7);
 		game.Do("click Play");
 		Guess(game, Shelf.BookWormBookIDs[0]);

@@ -5,28 +5,6 @@ using Xunit;
 
 public class LibrarianTests
 {
-	/// <summary>
-	/// A data folder whose saved progress reaches the given levels: written in a first run by the game's own
-	/// code that records won levels and the rewards they unlocked.
-	/// </summary>
-	static string Reached(int challengeLevel, int librarianLevel)
-	{
-		string path = Play.NewDataPath();
-		Runner first = Play.Start(dataPath: path);
-		GameState state = GameState.Instance;
-		foreach (bool librarian in new[] { false, true }) {
-			state.isLibrarianMode = librarian;
-			int reached = librarian ? librarianLevel : challengeLevel;
-			for (int i = 1; i < reached; i++) state.setLevelState(i, true, 3);
-			state.setLevelState(reached, false, 0);
-		}
-		state.SaveData();
-		AchievementState.Instance.CheckForNewAchievements();
-		StoreState.Instance.CheckForNewBackgrounds();
-		first.Do("quit");
-		return path;
-	}
-
 	static ShelfDynamicBookScript Shelf { get { return Play.Live<ShelfDynamicBookScript>(); } }
 
 	/// <summary>The question the popup shows, as the player reads it.</summary>
@@ -61,8 +39,8 @@ public class LibrarianTests
 	[Fact]
 	public void J12_LibrarianLevel_HideAnswerLoseAStarThenIsolateTheBookWins()
 	{
-		Assert.Contains("Librarian [disabled]", Play.Start(dataPath: Reached(GameConstants.UNLOCK_LIBRARIAN_MODE_ON - 1, 1)).Do("show"));
-		string path = Reached(GameConstants.UNLOCK_LIBRARIAN_MODE_ON, 2);
+		Assert.Contains("Librarian [disabled]", Play.Start(dataPath: Play.Reached(GameConstants.UNLOCK_LIBRARIAN_MODE_ON - 1, 1)).Do("show"));
+		string path = Play.Reached(GameConstants.UNLOCK_LIBRARIAN_MODE_ON, 2);
 		UnityEngine.Random.rng = new System.Random(1);
 		Runner game = Play.Map(true, path);
 		string shown = game.Do("click Level2", "wait 6", "show");
@@ -99,7 +77,7 @@ public class LibrarianTests
 	public void TwoBookworms_SameBookTwiceHidesOneThere_HelpShowsBothBooks()
 	{
 		UnityEngine.Random.rng = new System.Random(1);
-		Runner game = Play.OpenLevel(7, librarian: true, dataPath: Reached(GameConstants.UNLOCK_LIBRARIAN_MODE_ON, 7));
+		Runner game = Play.OpenLevel(7, librarian: true, dataPath: Play.Reached(GameConstants.UNLOCK_LIBRARIAN_MODE_ON, 7));
 		game.Do("wait 6", "click Play", "wait 1");
 		string shown = game.Do(Book(0), Book(0), "wait 7", "show");
 		Assert.Contains("HideMessage \"Hide second bookworm in book\"", shown);
@@ -117,7 +95,7 @@ public class LibrarianTests
 	public void TimeUpShowsTheReasons_ThreeErrorsFailTheLevel()
 	{
 		UnityEngine.Random.rng = new System.Random(2);
-		Runner game = Play.OpenLevel(2, librarian: true, dataPath: Reached(GameConstants.UNLOCK_LIBRARIAN_MODE_ON, 2));
+		Runner game = Play.OpenLevel(2, librarian: true, dataPath: Play.Reached(GameConstants.UNLOCK_LIBRARIAN_MODE_ON, 2));
 		game.Do("wait 6", "click Play", "wait 1");
 		game.Do(Book(3), "wait 8");
 		QuestionData q = Asked();

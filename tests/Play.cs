@@ -50,6 +50,28 @@ public static class Play
 		return runner;
 	}
 
+	/// <summary>
+	/// A data folder whose saved progress reaches the given levels: written in a first run by the game's own
+	/// code that records won levels and the rewards they unlocked.
+	/// </summary>
+	public static string Reached(int challengeLevel, int librarianLevel = 1)
+	{
+		string path = Play.NewDataPath();
+		Runner first = Play.Start(dataPath: path);
+		GameState state = GameState.Instance;
+		foreach (bool librarian in new[] { false, true }) {
+			state.isLibrarianMode = librarian;
+			int reached = librarian ? librarianLevel : challengeLevel;
+			for (int i = 1; i < reached; i++) state.setLevelState(i, true, 3);
+			state.setLevelState(reached, false, 0);
+		}
+		state.SaveData();
+		AchievementState.Instance.CheckForNewAchievements();
+		StoreState.Instance.CheckForNewBackgrounds();
+		first.Do("quit");
+		return path;
+	}
+
 	public static string NewDataPath()
 	{
 		return Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));

@@ -102,7 +102,7 @@ public class TitleTests
 	[Fact]
 	public void J4_ExitPopupDuringALevelAndFromItsSettings()
 	{
-		Runner game = Play.OpenLevel(2, dataPath: LevelTests.Unlocked(2));
+		Runner game = Play.OpenLevel(2, dataPath: Play.Reached(2));
 		string popup = game.Do("wait 6", "click Play", "key escape", "wait 1", "show");
 		Assert.Contains("\"Leave this level?\"", popup);
 		Assert.True(GameState.Instance.IsGamePaused);
