@@ -50,6 +50,9 @@ public class GameLibrarianScreenScript : GameLevelScreenScript
 		currentLevelText.GetComponent<Text> ().alignment = TextAnchor.MiddleRight;
 		currentLevelText.GetComponent<RectTransform> ().sizeDelta = timeLeftText.GetComponent<RectTransform> ().sizeDelta;
 
+		//Deactivate movesLeftText
+		movesLeftText.SetActive (false);
+
 		//Release askButton & questionPanel
 		GameObject.Destroy (askButton);
 		// askButton and questionPanel are destroyed here, so nothing in this mode may touch them

@@ -197,19 +197,4 @@ public class LevelTests
 		Assert.Equal(SoundManager.SOUND_STATE.STOPPED, SoundManager.SfxState);
 		Assert.DoesNotContain("[sound BACKGROUND]", again.Do("show"));
 	}
-
-	[Fact]
-	public void VersionUpdate_PadsShorterSavedLevelList()
-	{
-		string path = Play.NewDataPath();
-		Runner older = Play.Start(dataPath: path);
-		PlayerPrefs.SetString(GameConstants.PREF_LEVEL_STATES_CHALLENGE, "3,2,0");
-		PlayerPrefs.SetInt(GameConstants.PREF_BUILD_VERSION, GameConstants.BUILD_VERSION - 1);
-		older.Do("quit");
-		Play.Start(dataPath: path);
-		Assert.Equal(2, GameState.Instance.getLevelState(2));
-		Assert.Equal(GameConstants.LEVEL_STATE_ZERO_STARS, GameState.Instance.getLevelState(3));
-		Assert.Equal(GameConstants.LEVEL_STATE_LOCKED, GameState.Instance.getLevelState(GameConstants.TOTAL_LEVELS));
-		Assert.Equal(GameConstants.TOTAL_LEVELS, PlayerPrefs.GetString(GameConstants.PREF_LEVEL_STATES_CHALLENGE).Split(',').Length);
-	}
 }

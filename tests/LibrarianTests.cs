@@ -44,7 +44,8 @@ public class LibrarianTests
 		UnityEngine.Random.rng = new System.Random(1);
 		Runner game = Play.Map(true, path);
 		string shown = game.Do("click Level2", "wait 6", "show");
-		Assert.Contains("MovesLeft \"Errors: 0\"", shown);
+		Assert.DoesNotContain("Errors:", shown);
+		Assert.Contains("LevelNumber \"Level 2\"", shown);
 		Assert.Contains("TimeLeft \"LIBRARIAN MODE\"", shown);
 		Assert.Contains("Objective \"" + AllLevelsData.getLevelDataWithID(2).LibrarianObjectiveText + "\"", shown);
 		Assert.Equal(3, StarsShown());
@@ -57,7 +58,6 @@ public class LibrarianTests
 		QuestionData q = Asked();
 		shown = game.Do(Reply(q, false), "wait 2", "show");
 		Assert.Contains("Reason \"" + Reasons(q) + "\"", shown);
-		Assert.Contains("\"Errors: 1\"", shown);
 		Assert.Equal(2, StarsShown());
 
 		int left = Shelf.getBookIDsLeftOnShelf().Count(id => AnswerUtil.getCorrectAnswer(q.ID, id, Shelf) == AnswerUtil.getCorrectAnswer(q.ID, hidden, Shelf));
@@ -101,7 +101,7 @@ public class LibrarianTests
 		QuestionData q = Asked();
 		string shown = game.Do("wait 31", "show");
 		Assert.Contains("Reason \"" + Reasons(q) + "\\n\\nTIME UP!\"", shown);
-		Assert.Contains("\"Errors: 1\"", shown);
+		Assert.Equal(2, StarsShown());
 		game.Do("click OK", "wait 6");
 		Assert.Contains("\"Question No: 2\"", game.Do("show"));
 		game.Do(Reply(Asked(), false), "wait 2", "click OK", "wait 1", Reply(Asked(), true), "wait 6");

@@ -33,6 +33,7 @@ public class MapTests
 		Assert.Equal("LevelMapScene", Engine.currentScene);
 		string shown = game.Do("click 21", "wait 1", "show");
 		Assert.Contains("Buy [button]", shown);
+		Assert.Contains("Message \"Get the full version to play every level.\"", shown);
 		Assert.Contains("open URL", game.Do("click Buy"));
 		Assert.DoesNotContain("Buy [button]", game.Do("click Close", "wait 0.5", "show"));
 		game.Do("click 20");

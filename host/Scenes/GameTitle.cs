@@ -4,6 +4,8 @@ using static Kit;
 
 public static partial class Scenes
 {
+	const string PaidVersionMessage = "Get the full version to play every level.";
+
 	/// <summary>
 	/// GameScene's title side: the title screen, both settings panels, the help and credits popups,
 	/// the overlays and the prefabs ScreenManager and TitleScreenScript instantiate.
@@ -233,7 +235,7 @@ public static partial class Scenes
 
 	static GameObject TitlePaidPopup(GameObject overlay)
 	{
-		GameObject go = TitleBasePopup("PaidVersionPopup", "Get the full version to play every level.", out UIPaidVersionPopup popup);
+		GameObject go = TitleBasePopup("PaidVersionPopup", PaidVersionMessage, out UIPaidVersionPopup popup);
 		popup.overlayPrefab = overlay;
 		popup.buyButton = TitlePopupButton(go.transform, "Buy", "Buy", popup.openFullVersionUrl, -2.5f, -2).gameObject;
 		popup.allChildren = new[] { popup.allChildren[0], popup.buyButton,

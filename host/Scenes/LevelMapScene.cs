@@ -74,7 +74,7 @@ public static partial class Scenes
 		UIPaidVersionPopup paid = Add<UIPaidVersionPopup>(popup);
 		paid.overlayPrefab = overlayPrefab;
 		GameObject buy = Btn(popup.transform, "Buy", "Buy", paid.openFullVersionUrl, 0, -2).gameObject;
-		paid.allChildren = new[] { buy, Btn(popup.transform, "Close", "Close", map.hidePopup, 3.5f, 3.5f).gameObject };
+		paid.allChildren = new[] { Label(popup.transform, "Message", PaidVersionMessage, 0, 1.5f).gameObject, buy, Btn(popup.transform, "Close", "Close", map.hidePopup, 3.5f, 3.5f).gameObject };
 		map.paidVersionPopup = popup;
 	}
 
