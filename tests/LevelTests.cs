@@ -56,8 +56,11 @@ public class LevelTests
 		QuestionData question = KeepingQuestion(9);
 		bool yes = AnswerUtil.getCorrectAnswer(question.ID, worm, shelf);
 		int left = shelf.getBookIDsLeftOnShelf().Count(id => AnswerUtil.getCorrectAnswer(question.ID, id, shelf) == yes);
-		shown = game.Do("click " + question.Text, "click Ask", "wait 3", "show");
+		shown = game.Do("click " + question.Text, "click Ask", "wait 1", "show");
 		Assert.Contains(yes ? "YES \"YES\"" : "NO \"NO\"", shown);
+		Assert.DoesNotContain(yes ? "NO \"NO\"" : "YES \"YES\"", shown);
+		shown = game.Do("wait 2", "show");
+		Assert.DoesNotMatch("(YES|NO) \"", shown);
 		Assert.Contains("\"Moves Left:7\"", shown);
 		Assert.Contains("BooksLeft \"" + left + "\"", shown);
 		Assert.Equal(left, BooksDrawn(shown));

@@ -307,7 +307,8 @@ public static partial class Scenes
 	static GameObject AnswerWord(Transform parent, string word)
 	{
 		GameObject go = Label(parent, word, word).gameObject;
-		Anim(go, "Idle", new[] { "Idle" }, "start", GameConstants.ANIMATION_ANSWER);
+		Anim(go, "Idle", new[] { "Idle" }, "start", GameConstants.ANIMATION_ANSWER)
+			.timedStates[GameConstants.ANIMATION_ANSWER] = (1.5f, "Idle");
 		return go;
 	}
 

@@ -113,13 +113,18 @@ namespace UnityEngine
 		public bool IsName(string name) { return state == name; }
 	}
 
-	/// <summary>A trigger moves the animator to the state its table names, on the next frame.</summary>
+	/// <summary>
+	/// A trigger moves the animator to the state its table names, on the next frame; a state given a
+	/// length goes on to its next state once that time has passed.
+	/// </summary>
 	public sealed class Animator : Behaviour
 	{
 		internal Dictionary<string, string> transitions = new Dictionary<string, string>();
+		internal Dictionary<string, (float length, string next)> timedStates = new Dictionary<string, (float length, string next)>();
 		internal HashSet<string> hideStates = new HashSet<string>();
 		internal string state = "";
 		internal List<string> pending = new List<string>();
+		float enteredAt;
 
 		public void SetTrigger(string name) { pending.Add(name); }
 
@@ -132,8 +137,9 @@ namespace UnityEngine
 			if (!enabled) return;
 			foreach (string trigger in pending.ToArray()) {
 				pending.Remove(trigger);
-				if (transitions.TryGetValue(trigger, out string next)) state = next;
+				if (transitions.TryGetValue(trigger, out string next)) { state = next; enteredAt = Engine.time; }
 			}
+			if (timedStates.TryGetValue(state, out var timed) && Engine.time >= enteredAt + timed.length - 0.0001f) { state = timed.next; enteredAt = Engine.time; }
 		}
 	}
 
