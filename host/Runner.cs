@@ -198,12 +198,15 @@ public class Runner
 	{
 		GameObject go = Find(target);
 		if (go == null) return;
-		if (!Tappable(go) && go.GetComponent<Collider2D>() == null) { output.AppendLine(target + " takes no drag"); return; }
+		ScrollRect scroll = null;
+		for (Transform t = go.transform; t != null && scroll == null; t = t.parent) scroll = t.GetComponent<ScrollRect>();
+		if (scroll == null && go.GetComponent<Collider2D>() == null) { output.AppendLine(target + " takes no drag"); return; }
 		Press(go);
 		for (int i = 0; i < 5; i++) {
 			Engine.Frame();
 			Input.mousePosition += new Vector3(0, dy / 5, 0);
 			Mouse(go, "OnMouseDrag");
+			if (scroll != null && scroll.enabled) scroll.OnDrag(dy / 5);
 		}
 		Engine.Frame();
 		Mouse(go, "OnMouseUp");

@@ -36,9 +36,13 @@ public class MapTests
 		Assert.Contains("Message \"Get the full version to play every level.\"", shown);
 		Assert.Contains("open URL", game.Do("click Buy"));
 		Assert.DoesNotContain("Buy [button]", game.Do("click Close", "wait 0.5", "show"));
-		game.Do("click 20");
-		Assert.Equal("GameScene", Engine.currentScene);
-		Assert.Equal(20, GameState.Instance.currentLevelID);
+		Assert.Contains("Level2 (", game.Do("drag Level20 1500", "drag ScrollArea 1500", "where Level2"));
+		Assert.Contains("Level1 (0.0, -8.2", game.Do("drag ScrollArea 1500", "where Level1"));
+		Assert.Contains("Level21 [button]", game.Do("drag ScrollArea -3000", "show"));
+		Assert.Contains("Level50 (2.5, 8.4", game.Do("drag ScrollArea -3000", "drag ScrollArea -3000", "where Level50"));
+		shown = game.Do("drag ScrollArea 3000", "drag ScrollArea 3000", "drag ScrollArea 3000", "click Level2", "wait 6", "show");
+		Assert.Equal(2, GameState.Instance.currentLevelID);
+		Assert.Contains("ObjectiveLevel \"Level 2\"", shown);
 	}
 
 	[Fact]

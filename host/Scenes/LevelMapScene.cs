@@ -23,6 +23,7 @@ public static partial class Scenes
 		float height = 92;
 		map.scrollableObject = Obj("Map", map.scrollableArea.transform, 0, height / 2 - 10.24f);
 		((RectTransform)map.scrollableObject.transform).sizeDelta = new Vector2(15.36f, height);
+		Add<ScrollRect>(map.scrollableArea).content = (RectTransform)map.scrollableObject.transform;
 		Transform content = map.scrollableObject.transform;
 
 		Sprite zero = MapArt("level_icon_0", 150), one = MapArt("level_icon_1", 150), two = MapArt("level_icon_2", 150);

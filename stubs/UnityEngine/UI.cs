@@ -1,5 +1,6 @@
 // Stand-in for the engine's UI components (UnityEngine.UI): they keep their values; a Button's
-// onClick runs when the host taps it while it is enabled and interactable.
+// onClick runs when the host taps it while it is enabled and interactable; a ScrollRect moves its
+// content when the host drags on it.
 using System;
 using System.Collections.Generic;
 using UnityEngine.Events;
@@ -72,4 +73,19 @@ namespace UnityEngine.UI
 	}
 
 	public sealed class VerticalLayoutGroup : Behaviour { }
+
+	/// <summary>A vertical scroll view: a drag on it, or on anything inside it, moves its content by the drag, clamped at the content's ends.</summary>
+	public sealed class ScrollRect : Behaviour
+	{
+		public RectTransform content;
+
+		internal void OnDrag(float screenDy)
+		{
+			RectTransform view = (RectTransform)transform;
+			float reach = Math.Max(0, (content.rect.height * content.lossyScale.y - view.rect.height * view.lossyScale.y) / 2);
+			Vector3 p = content.position;
+			float y = p.y + screenDy * 2 * Camera.main.orthographicSize / Screen.height;
+			content.position = new Vector3(p.x, Math.Min(Math.Max(y, view.position.y - reach), view.position.y + reach), p.z);
+		}
+	}
 }
