@@ -79,7 +79,7 @@ public class Runner
 		return output.ToString();
 	}
 
-	/// <summary>Active, inside the camera's view, not in an Animator hide state, and not switched off.</summary>
+	/// <summary>Active, inside the camera's view (by its renderer, else its box collider), not in an Animator hide state, and not switched off.</summary>
 	public static bool Drawn(GameObject go)
 	{
 		if (go.isDestroyed || go.destroyCalled || !go.activeInHierarchy || !Engine.IsLive(go)) return false;
@@ -94,7 +94,8 @@ public class Runner
 		Camera cam = Camera.main;
 		if (cam == null) return true;
 		Vector3 c = cam.transform.position;
-		Bounds b = r != null ? r.bounds : new Bounds(go.transform.position, Vector3.zero);
+		BoxCollider2D box = go.GetComponent<BoxCollider2D>();
+		Bounds b = r != null ? r.bounds : box != null ? box.Bounds : new Bounds(go.transform.position, Vector3.zero);
 		return b.max.x >= c.x - cam.HalfWidth && b.min.x <= c.x + cam.HalfWidth
 			&& b.max.y >= c.y - cam.orthographicSize && b.min.y <= c.y + cam.orthographicSize;
 	}
@@ -193,7 +194,7 @@ public class Runner
 			if (m.enabled && !m.destroyCalled && Engine.FindMethod(m.GetType(), message) != null) Engine.Call(m, message);
 	}
 
-	/// <summary>Presses on the object, moves dy pixels up over five frames, releases.</summary>
+	/// <summary>Presses on the object, moves dy pixels up over five frames, holds still for four, releases.</summary>
 	void Drag(string target, float dy)
 	{
 		GameObject go = Find(target);
@@ -207,6 +208,10 @@ public class Runner
 			Input.mousePosition += new Vector3(0, dy / 5, 0);
 			Mouse(go, "OnMouseDrag");
 			if (scroll != null && scroll.enabled) scroll.OnDrag(dy / 5);
+		}
+		for (int i = 0; i < 4; i++) {
+			Engine.Frame();
+			Mouse(go, "OnMouseDrag");
 		}
 		Engine.Frame();
 		Mouse(go, "OnMouseUp");

@@ -24,10 +24,18 @@ public class ShelfTests
 		Assert.Contains("open URL http://bookstore.example/digital/books.php?bookid=55", shelf.Do("click Buy"));
 		Assert.DoesNotContain("Title", shelf.Do("click Close", "wait 1", "show"));
 
-		shown = shelf.Do("drag Shelves 300", "wait 5", "show");
-		Assert.Contains("book 0 on shelf 13 [tap]", shown);
-		Assert.DoesNotContain("book 0 on shelf 0 ", shown);
+		for (int i = 0; i < 12 && !shown.Contains("book 0 on shelf 8 "); i++) shown = shelf.Do("drag Shelves 80", "wait 1", "show");
+		Assert.DoesNotContain("on shelf 13 ", shown);
+		book = AllBooksData.getBookData(shelves.bookIDs[40]);
+		Assert.Contains("BookTitle \"" + book.Title + "\"", shelf.Do("click book 0 on shelf 8", "wait 1", "show"));
+		shelf.Do("click Close", "wait 1");
+		for (int i = 0; i < 12 && !shown.Contains("book 0 on shelf 0 "); i++) shown = shelf.Do("drag Shelves -80", "wait 1", "show");
+		Assert.Contains("book 0 on shelf 0 [tap]", shown);
 		ShelfElasticSliderScript slider = Play.Live<ShelfElasticSliderScript>();
+		shelf.Do("drag Shelves -300", "wait 5");
+		Assert.InRange(slider.transform.position.y, slider.scrollerMinY - 0.05f, slider.scrollerMaxY);
+		shown = shelf.Do("drag Shelves 3000", "wait 5", "show");
+		Assert.Contains("book 0 on shelf 13 [tap]", shown);
 		Assert.InRange(slider.transform.position.y, slider.scrollerMinY, slider.scrollerMaxY + 0.05f);
 
 		shelf.Do("key escape", "wait 0.1");

@@ -125,9 +125,16 @@ namespace UnityEngine
 
 		internal override bool Contains(Vector2 point)
 		{
-			Vector3 s = transform.lossyScale;
-			Vector3 c = transform.position + new Vector3(center.x * s.x, center.y * s.y, 0);
-			return Math.Abs(point.x - c.x) <= Math.Abs(size.x * s.x) / 2 && Math.Abs(point.y - c.y) <= Math.Abs(size.y * s.y) / 2;
+			Bounds b = Bounds;
+			return Math.Abs(point.x - b.center.x) <= b.extents.x && Math.Abs(point.y - b.center.y) <= b.extents.y;
+		}
+
+		internal Bounds Bounds
+		{
+			get {
+				Vector3 s = transform.lossyScale;
+				return new Bounds(transform.position + new Vector3(center.x * s.x, center.y * s.y, 0), new Vector3(Math.Abs(size.x * s.x), Math.Abs(size.y * s.y), 0));
+			}
 		}
 
 		internal float Area { get { Vector3 s = transform.lossyScale; return Math.Abs(size.x * s.x * size.y * s.y); } }
