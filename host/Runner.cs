@@ -178,12 +178,8 @@ public class Runner
 
 	void Press(GameObject go)
 	{
-		Collider2D col = go.GetComponent<Collider2D>();
-		Vector3 at = go.transform.position;
-		if (col is BoxCollider2D box) {
-			Vector3 s = go.transform.lossyScale;
-			at += new Vector3(box.center.x * s.x, box.center.y * s.y, 0);
-		}
+		BoxCollider2D box = go.GetComponent<BoxCollider2D>();
+		Vector3 at = box != null ? box.Bounds.center : go.transform.position;
 		Input.mousePosition = Camera.main.WorldToScreenPoint(at);
 		Mouse(go, "OnMouseDown");
 	}

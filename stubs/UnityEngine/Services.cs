@@ -137,7 +137,7 @@ namespace UnityEngine
 			}
 		}
 
-		internal float Area { get { Vector3 s = transform.lossyScale; return Math.Abs(size.x * s.x * size.y * s.y); } }
+		internal float Area { get { Vector3 s = Bounds.size; return s.x * s.y; } }
 	}
 
 	/// <summary>Velocity moves the body each fixed step; AddForce changes velocity by force / mass.</summary>
