@@ -33,8 +33,11 @@ public class AchievementsScreen : BaseRewardsScreen
 				AchievementData iconData = (AchievementData)achievementStates [loopTill];
 
 				if(iconData.Name == AllAchievementsData.ACHIEVEMENT.LIBRARIAN_MODE) {
-					// Skipped without advancing loopTill, so the same entry repeats and the loop
-					// goes on until the shelf slots run out.
+					// Skipped, but loopTill still moves on to the next entry.
+					loopTill ++;
+					if(loopTill == achievementStates.Count) {
+						break;
+					}
 					continue;
 				}				
 				GameObject icon = (GameObject) Instantiate (iconPrefab);

@@ -14,8 +14,8 @@ public class AllColorsData {
 		new ColorData(2,  "Red",           true,  false, false, true,  false),
 		new ColorData(3,  "Orange",        false, false, false, false, true),
 		new ColorData(4,  "Yellow",        false, false, false, true,  false),
-		new ColorData(5,  "Light Green",   false, false, true,  false, true),
-		new ColorData(6,  "Dark Green",    false, false, true,  false, false),
+		new ColorData(5,  "Light Green",   false, false, true,  false, false),
+		new ColorData(6,  "Dark Green",    false, false, true,  false, true),
 		new ColorData(7,  "Light Blue",    false, true,  false, false, false),
 		new ColorData(8,  "Dark Blue",     false, true,  false, true,  false),
 		new ColorData(9,  "Purple",        false, false, false, false, true)

@@ -507,7 +507,7 @@ public class AllReasonsData
              29,
              28,
              28,
-             28,
+             29,
              29,
              28,
              28,

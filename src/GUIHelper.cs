@@ -79,9 +79,8 @@ public class GUIHelper: MonoBehaviour {
     string font = (AllFontsData.allFonts [(book.FontID - 1)]).Name; // 0 based
     int[] bookQuestionIds = book.QuestionIDs;
     
-    // Offsets are multiplied by scale, yet the group size isn't, since GUI.matrix scales the size
-    // itself.
-    GUI.BeginGroup(new Rect(Screen.width / 2 - 200 * scale.x, Screen.height / 2 - 300 * scale.y , 400, 600));
+    // GUI.matrix scales both the position and the size, so the screen centre is divided by scale.
+    GUI.BeginGroup(new Rect(Screen.width / 2 / scale.x - 200, Screen.height / 2 / scale.y - 300 , 400, 600));
     GUI.color = Color.yellow;
     GUI.Box(new Rect(0, 0, 400, 600), string.Empty, boxStyle);
     GUILayout.BeginArea(new Rect(0, 0, 400, 600));

@@ -257,13 +257,12 @@ public class GameLevelScreenScript : BaseScreen
     }
 
     /// <summary>
-    /// These three methods return early on a negative TimeLimit. A TimeLimit of exactly zero still
-    /// gets through here, but setTimeLeftText never hooks startTicking to the Play button for that
-    /// case.
+    /// These three methods return early on an untimed level, a TimeLimit of zero or below, as
+    /// setTimeLeftText reads it.
     /// </summary>
     public virtual void startTicking()
     {
-        if(levelData.TimeLimit < 0)
+        if(levelData.TimeLimit <= 0)
         {
             return;
         }
@@ -275,7 +274,7 @@ public class GameLevelScreenScript : BaseScreen
 
     public virtual void pauseTicking()
     {
-        if (levelData.TimeLimit < 0)
+        if (levelData.TimeLimit <= 0)
         {
             return;
         }
@@ -285,7 +284,7 @@ public class GameLevelScreenScript : BaseScreen
 
     public virtual void resumeTicking()
     {
-        if (levelData.TimeLimit < 0)
+        if (levelData.TimeLimit <= 0)
         {
             return;
         }
@@ -360,10 +359,11 @@ public class GameLevelScreenScript : BaseScreen
 		int booksLeftCount = levelData.RemoveBooks ? 
             shelfScript.removeBooksOnAnswer(questionId, answer) : shelfScript.shakeBooksOnAnswer(questionId, answer);
 
-		// The ask button is hidden right away so no further question can be asked during the 2
-		// second removal wait.
+		// The ask button is hidden and the timer paused right away, so no further question can be
+		// asked and time can't run out during the 2 second removal wait and the bingo.
 		if (booksLeftCount == shelfScript.BookWormBookIDs.Count)
         {
+            pauseTicking();
             hideAskQuestionButton();
         }
 

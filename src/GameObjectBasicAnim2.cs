@@ -44,9 +44,8 @@ public class GameObjectBasicAnim2 : GameObjectBasicAnim {
 		}
 		
 		if( animate_alpha ){
-			// spriteRenderer is set only by Initialize, so alpha needs Initialize to have run
-			// first.
-			spriteRenderer.color = new Color(1,1,1,end_alpha);
+			// Read here, since Initialize may not have run when start values wait for the trigger.
+			GetComponent<SpriteRenderer>().color = new Color(1,1,1,end_alpha);
 		}
 
 		onAnimationComplete ();

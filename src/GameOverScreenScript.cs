@@ -79,9 +79,8 @@ public class GameOverScreenScript : BaseScreen {
 		
 		List <GameObject> tempWorms = new List<GameObject> ();
 		float gap = 1.0f;
-		// The division is on integers, so for 4 worms the offset is (3/2)*1 = 1, not 1.5, and the
-		// row sits off-centre for even counts.
-		float offset = ((count - 1) / 2) * gap;
+		// Half the row's width, so for 4 worms the offset is (3/2)*1 = 1.5 and the row is centred.
+		float offset = ((count - 1) / 2f) * gap;
 		GameObject lastWorm = null;
 		
 		for (int i=0; i<count; i++) {

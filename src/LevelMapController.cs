@@ -58,7 +58,7 @@ public class LevelMapController : MonoBehaviour {
 		// bottom reached
 		if(yPos + step / 2 < scrollableArea.transform.position.y + scrollableArea.GetComponent<RectTransform> ().rect.height / 2 ) {
 			// Shift the map back so its bottom edge lines up with the viewport's bottom edge.
-			tmpYPos = scrollableArea.GetComponent<RectTransform> ().rect.height / 2 - (yPos + step / 2);
+			tmpYPos = scrollableArea.transform.position.y + scrollableArea.GetComponent<RectTransform> ().rect.height / 2 - (yPos + step / 2);
 			yPos = yPos + tmpYPos;
 		}
 		

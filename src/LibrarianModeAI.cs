@@ -130,7 +130,7 @@ public class LibrarianModeAI
         //add all questions in ids
         foreach (QuestionData question in AllQuestionsData.allQuestions)
         {
-            if (this.askedQuestionIds.Contains(question.ID) == false)
+            if (this.askedQuestionIds.Contains(question.ID) == false && this.availableQuestionIds.Contains(question.ID) == false)
                 this.availableQuestionIds.Add(question.ID);
         }
 
@@ -227,10 +227,9 @@ public class LibrarianModeAI
 
         while (canProceedWithCurBook == false && availableQuestions.Count > 0)
         {
-            // The category is picked separately from the question, so the removal below may target
-            // a list that does not hold this question.
-            List<QuestionData> pickedCatQuestions = allCategoryQuestions[UnityEngine.Random.Range(0, allCategoryQuestions.Count)];
             QuestionData question = availableQuestions[UnityEngine.Random.Range(0, availableQuestions.Count)];
+            // The category list that holds the question, so the removal below takes it out there.
+            List<QuestionData> pickedCatQuestions = allCategoryQuestions.First((catList) => catList.Contains(question));
             if (availableQuestions.Remove(question) == false)
             {
                 continue;

@@ -12,10 +12,7 @@ public class QuestionCellController : BaseMonoBehavior
 
 	private static Color origColor = new Color (80f / 255f, 40f / 255f, 15f / 255f, 1.0f);
 	private static Color selectedColor = new Color (1f, 0f, 0f, 1.0f);
-	/// <summary>
-	/// 170 / 255 is integer division and gives 0, so blue is 0.
-	/// </summary>
-	private static Color disabledColor = new Color (210f / 255f, 185f / 255f, 170 / 255f, 1.0f);
+	private static Color disabledColor = new Color (210f / 255f, 185f / 255f, 170f / 255f, 1.0f);
 
 	public QuestionData data;
 

@@ -14,6 +14,8 @@ public class SettingsController : BaseMonoBehavior {
 	
 	private GameObject overlay;
 	
+	private Vector3 closedPosition;
+	
 	public GameObject objectiveText;
 	
 	void Awake () {
@@ -24,6 +26,7 @@ public class SettingsController : BaseMonoBehavior {
 		SettingButtonContoller.ClickEvent = settingButtons_OnClick;
 		
 		isOpen = false;
+		closedPosition = transform.position;
 	}
 	
 	void MenuButton_OnClick (GameObject clickedObject) {
@@ -105,15 +108,15 @@ public class SettingsController : BaseMonoBehavior {
 		
 		// shows/hides this popup screen
 		GameObjectBasicAnim screenAnimScript = gameObject.GetComponent <GameObjectBasicAnim> ();
-		// Slides from the current position by the container height: down when opening, up when
-		// closing.
+		// Slides from the current position to the container height below the closed position when
+		// opening, and back to the closed position when closing.
 		screenAnimScript.start_position = transform.position;
 		
 		float screenSizeToSlide = container.renderer.bounds.size.y;
 		screenAnimScript.end_position = new Vector3 (transform.position.x, 
 		                                             isOpen ? 
-		                                             transform.position.y - screenSizeToSlide : 
-		                                             transform.position.y + screenSizeToSlide, 			                                             
+		                                             closedPosition.y - screenSizeToSlide : 
+		                                             closedPosition.y, 			                                             
 		                                             transform.position.z);	
 		
 		screenAnimScript.repeatAnimation ();

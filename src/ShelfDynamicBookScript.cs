@@ -63,9 +63,9 @@ public class ShelfDynamicBookScript : BaseMonoBehavior {
 	public void Initialize(LevelObjectiveData levelData, bool placeBookworm = true, bool shuffleBooks = true){
 		_levelData = levelData;
 		// Integer division: 20 books over 3 shelves gives 6 per shelf, so placeShelfsAndBooks
-		// builds ceil(20/6) = 4 shelves, the last holding 2. A zero shelf count falls back to 6
-		// per shelf.
-		maxBooksPerShelf = (_levelData.ShelfCount > 0) ? _levelData.BookCount / _levelData.ShelfCount : DEFAULT_MAX_BOOK_PER_SHELF;
+		// builds ceil(20/6) = 4 shelves, the last holding 2; fewer books than shelves gives one per
+		// shelf. A zero shelf count falls back to 6 per shelf.
+		maxBooksPerShelf = (_levelData.ShelfCount > 0) ? Mathf.Max(1, _levelData.BookCount / _levelData.ShelfCount) : DEFAULT_MAX_BOOK_PER_SHELF;
 		if (!shuffleBooks && levelData.BookIDs != null) {
 			//In Calibration Mode we set the book ids to its original order on the calibration level data
 			bookIDs = levelData.BookIDs;

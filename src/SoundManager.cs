@@ -132,13 +132,12 @@ public class SoundManager:MonoBehaviour
 
 	public void playSound(SOUND_TYPE soundType)
 	{
-		// Background music follows MusicState; if music is off, BACKGROUND falls through to the
-		// effects check below.
+		// Background music follows MusicState alone; every other sound follows SfxState.
 		if( soundType == SOUND_TYPE.BACKGROUND && MusicState == SOUND_STATE.PLAYING )
 		{
 			getAudioSourceBySoundType(soundType).Play();
 		}
-		else if(SfxState == SOUND_STATE.PLAYING)
+		else if(soundType != SOUND_TYPE.BACKGROUND && SfxState == SOUND_STATE.PLAYING)
 		{
 			getAudioSourceBySoundType(soundType).Play();
 		}

@@ -12,10 +12,10 @@ public class UIFloatingMessage: MonoBehaviour {
   public void animateMessage(string message) {
     textField.GetComponent <UnityEngine.UI.Text>().text = message;
     animator = gameObject.GetComponent<Animator> ();
-    animator.SetTrigger("start");
-    // The trigger is set before activation and the coroutine starts after it, because coroutines
+    // The object is activated first, since an inactive Animator drops its triggers and coroutines
     // need an active object.
     gameObject.SetActive (true);
+    animator.SetTrigger("start");
     StartCoroutine( onAnimationComplete(GameConstants.DURATION_FLOATING_MESSAGE) );
   }
 

@@ -104,6 +104,16 @@ public class LevelTests
 		shown = game.Do("wait 6", "show");
 		Assert.Contains("\"Level 8 Failed\"", shown);
 		Assert.Equal(0, Play.Live<GameOverScreenScript>().allStars.Count(s => s.activeSelf));
+
+		// An answer that leaves only the bookworm's book, asked with 5 s left: the win stops the clock.
+		game.Do("click Replay", "wait 6", "click Play", "wait 175", "click Ask", "wait 1");
+		ShelfDynamicBookScript shelf = Shelf;
+		int worm = shelf.BookWormBookIDs[0];
+		QuestionData last = AllQuestionsData.allQuestions.First(q => shelf.getBookIDsLeftOnShelf().Count(id =>
+			AnswerUtil.getCorrectAnswer(q.ID, id, shelf) == AnswerUtil.getCorrectAnswer(q.ID, worm, shelf)) == 1);
+		shown = game.Do("click " + AllCategoriesData.allCategories[last.CategoryID - 1].Title, "click " + last.Text, "click Ask", "wait 12", "show");
+		Assert.Contains("\"Level 8 Completed\"", shown);
+		Assert.DoesNotContain("Failed", shown);
 	}
 
 	[Fact]

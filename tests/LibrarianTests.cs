@@ -71,6 +71,13 @@ public class LibrarianTests
 		Assert.Equal(2, Play.Live<GameOverScreenScript>().allStars.Count(s => s.activeSelf));
 		Assert.StartsWith("3,2,0,-1,", PlayerPrefs.GetString(GameConstants.PREF_LEVEL_STATES_LIBRARIAN));
 		Assert.StartsWith("3,3,3,3,3,0,-1,", PlayerPrefs.GetString(GameConstants.PREF_LEVEL_STATES_CHALLENGE));
+
+		// Two Dark Green books on level 37's colour and shelf questions: once none splits them, no question comes twice.
+		LibrarianModeAI ai = new LibrarianModeAI();
+		ai.Initialize(AllLevelsData.getLevelDataWithID(37));
+		var ids = Enumerable.Range(0, 100).Select(i => ai.getNextIntelligentQuestion(new System.Collections.Generic.List<int> { 9, 10 }, 9).ID)
+			.TakeWhile(id => id != -1).ToList();
+		Assert.Equal(ids.Distinct(), ids);
 	}
 
 	[Fact]

@@ -113,9 +113,13 @@ public class RulesTests
 		Assert.Equal("The book is Pink.", AnswerUtil.getReasonForWrongAnswer(2, 1, null));
 		Assert.Equal("1. The title has 4 words in it.\n2. The title has 5 words in it.",
 			AnswerUtil.getReasonsForWrongAnswer(17, new List<int> { 1, 2 }, null));
-		foreach (BookData book in AllBooksData.allBooks)
+		foreach (BookData book in AllBooksData.allBooks) {
+			Assert.Equal(AllColorsData.getColor(book.ColorID).IsSecondary, AnswerUtil.getCorrectAnswer(14, book.ID, null));
+			Assert.Equal(AnswerUtil.getCorrectAnswer(46, book.ID, null) ? "The author or authors are female." : "The author or authors are male.",
+				AnswerUtil.getReasonForWrongAnswer(47, book.ID, null));
 			foreach (QuestionData question in AllQuestionsData.allQuestions)
 				if (System.Array.IndexOf(AnswerUtil.questionIDs_ShelfQuestions, question.ID) < 0)
 					Assert.False(string.IsNullOrEmpty(AnswerUtil.getReasonForWrongAnswer(question.ID, book.ID, null)));
+		}
 	}
 }

@@ -33,6 +33,7 @@ public class TitleTests
 	{
 		string data = Play.NewDataPath();
 		Runner game = Play.Start(dataPath: data);
+		string closed = game.Do("where Menu");
 		Assert.DoesNotContain("Music [tap]", game.Do("show"));
 		Assert.Contains("[sound BUTTON_CLICK]", game.Do("click Menu", "show"));
 		Assert.Contains("Music [tap]", game.Do("wait 1", "show"));
@@ -43,6 +44,7 @@ public class TitleTests
 		Assert.DoesNotContain("[sound BUTTON_CLICK]", game.Do("click Menu", "show"));
 		Assert.DoesNotContain("Music [tap]", game.Do("wait 1", "show"));
 		Assert.False(GameState.Instance.IsGamePaused);
+		Assert.Equal(closed, game.Do("click Menu", "click Menu", "wait 1", "where Menu"));
 		game.Do("quit");
 
 		game = Play.Start(dataPath: data);
