@@ -22,14 +22,19 @@ public class LevelTests
 		return game.Do("click " + Shelf.getBookFromBookID(bookId).name, "wait 1", "click Guess");
 	}
 
+	/// <summary>How many books on the shelf answer the question as the bookworm's book does, and so stay after it.</summary>
+	static int Kept(QuestionData q)
+	{
+		ShelfDynamicBookScript shelf = Shelf;
+		bool yes = AnswerUtil.getCorrectAnswer(q.ID, shelf.BookWormBookIDs[0], shelf);
+		return shelf.getBookIDsLeftOnShelf().Count(id => AnswerUtil.getCorrectAnswer(q.ID, id, shelf) == yes);
+	}
+
 	/// <summary>A question that keeps the bookworm's book and some other book on the shelf, but not all of them.</summary>
 	static QuestionData KeepingQuestion(int count)
 	{
-		ShelfDynamicBookScript shelf = Shelf;
-		int worm = shelf.BookWormBookIDs[0];
-		var left = shelf.getBookIDsLeftOnShelf();
-		return AllQuestionsData.allQuestions.Take(count).First(q => left.Count(id =>
-			AnswerUtil.getCorrectAnswer(q.ID, id, shelf) == AnswerUtil.getCorrectAnswer(q.ID, worm, shelf)) is int n && n > 1 && n < left.Count);
+		int books = Shelf.getBookIDsLeftOnShelf().Count;
+		return AllQuestionsData.allQuestions.Take(count).First(q => Kept(q) is int n && n > 1 && n < books);
 	}
 
 	static int BooksDrawn(string shown)
@@ -55,7 +60,7 @@ public class LevelTests
 		int worm = shelf.BookWormBookIDs[0];
 		QuestionData question = KeepingQuestion(9);
 		bool yes = AnswerUtil.getCorrectAnswer(question.ID, worm, shelf);
-		int left = shelf.getBookIDsLeftOnShelf().Count(id => AnswerUtil.getCorrectAnswer(question.ID, id, shelf) == yes);
+		int left = Kept(question);
 		shown = game.Do("click " + question.Text, "click Ask", "wait 1", "show");
 		Assert.Contains(yes ? "YES \"YES\"" : "NO \"NO\"", shown);
 		Assert.DoesNotContain(yes ? "NO \"NO\"" : "YES \"YES\"", shown);
@@ -107,10 +112,7 @@ public class LevelTests
 
 		// An answer that leaves only the bookworm's book, asked with 5 s left: the win stops the clock.
 		game.Do("click Replay", "wait 6", "click Play", "wait 175", "click Ask", "wait 1");
-		ShelfDynamicBookScript shelf = Shelf;
-		int worm = shelf.BookWormBookIDs[0];
-		QuestionData last = AllQuestionsData.allQuestions.First(q => shelf.getBookIDsLeftOnShelf().Count(id =>
-			AnswerUtil.getCorrectAnswer(q.ID, id, shelf) == AnswerUtil.getCorrectAnswer(q.ID, worm, shelf)) == 1);
+		QuestionData last = AllQuestionsData.allQuestions.First(q => Kept(q) == 1);
 		shown = game.Do("click " + AllCategoriesData.allCategories[last.CategoryID - 1].Title, "click " + last.Text, "click Ask", "wait 12", "show");
 		Assert.Contains("\"Level 8 Completed\"", shown);
 		Assert.DoesNotContain("Failed", shown);
