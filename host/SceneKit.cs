@@ -52,6 +52,12 @@ public static class Kit
 		return b;
 	}
 
+	/// <summary>Placeholder art of a given pixel size (100 pixels a unit), as a sprite asset of the scene.</summary>
+	public static UnityEngine.Sprite Art(string name, int width, int height)
+	{
+		return UnityEngine.Sprite.Create(new Texture2D(name, width, height), new Rect(0, 0, width, height), new Vector2(0.5f, 0.5f), 100);
+	}
+
 	public static SpriteRenderer Sprite(Transform parent, string name, float x = 0, float y = 0, float z = 0)
 	{
 		return Obj(name, parent, x, y, z).AddComponent<SpriteRenderer>();

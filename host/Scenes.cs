@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.UI;
 using static Kit;
 
 /// <summary>
@@ -27,6 +28,13 @@ public static partial class Scenes
 		GameObject loader = Obj("ResourceLoader");
 		loader.tag = GameConstants.TAG_RESOURCE_LOADER;
 		Add<ResourceLoader>(loader);
+	}
+
+	/// <summary>A button that plays the click sound.</summary>
+	static Button Clicks(Button button)
+	{
+		Add<ButtonSoundScript>(button.gameObject);
+		return button;
 	}
 
 	/// <summary>The main camera with its disabled "Loader" banner.</summary>

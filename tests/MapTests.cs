@@ -25,7 +25,7 @@ public class MapTests
 	[Fact]
 	public void ChallengeMapShowsStarsAndOffersThePaidVersionAtLevel21()
 	{
-		Runner game = Play.Map(false, Progress(20, 0));
+		Runner game = Play.Map(false, Play.Reached(21, 1, 2));
 		Assert.Equal("level_icon_2", Icon(1).GetComponent<Image>().sprite.name);
 		Assert.Equal("level_icon_locked", Icon(22).GetComponent<Image>().sprite.name);
 		Assert.Contains("(0.0, 0.0", game.Do("where Level21"));
@@ -48,7 +48,7 @@ public class MapTests
 	[Fact]
 	public void LibrarianMapHasItsOwnStatesAndOffersThePaidVersionAtLevel11()
 	{
-		Runner game = Play.Map(true, Progress(20, 10));
+		Runner game = Play.Map(true, Play.Reached(21, 11, 2));
 		string shown = game.Do("show");
 		Assert.Contains("\"Librarian Mode\"", shown);
 		Assert.Contains("Level11 [button]", shown);
@@ -71,23 +71,5 @@ public class MapTests
 	static GameObject Icon(int number)
 	{
 		return LevelIconController.GetLevelIconByNumber(number);
-	}
-
-	/// <summary>A first run that wins levels the way a finished level records them, and saves.</summary>
-	static string Progress(int challengeWon, int librarianWon)
-	{
-		string path = Play.NewDataPath();
-		Runner first = Play.Start("GameScene", path);
-		GameState state = GameState.Instance;
-		foreach (bool librarian in new[] { false, true }) {
-			state.isLibrarianMode = librarian;
-			for (int level = 1; level <= (librarian ? librarianWon : challengeWon); level++) {
-				state.setLevelState(level, true, 1 + level % 3);
-				state.setLevelState(level + 1, false, 0);
-			}
-		}
-		state.SaveData();
-		first.Stop();
-		return path;
 	}
 }

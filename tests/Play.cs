@@ -51,10 +51,10 @@ public static class Play
 	}
 
 	/// <summary>
-	/// A data folder whose saved progress reaches the given levels: written in a first run by the game's own
-	/// code that records won levels and the rewards they unlocked.
+	/// A data folder whose saved progress reaches the given levels, the ones before won with the given stars:
+	/// written in a first run by the game's own code that records won levels and the rewards they unlocked.
 	/// </summary>
-	public static string Reached(int challengeLevel, int librarianLevel = 1)
+	public static string Reached(int challengeLevel, int librarianLevel = 1, int stars = 3)
 	{
 		string path = Play.NewDataPath();
 		Runner first = Play.Start(dataPath: path);
@@ -62,7 +62,7 @@ public static class Play
 		foreach (bool librarian in new[] { false, true }) {
 			state.isLibrarianMode = librarian;
 			int reached = librarian ? librarianLevel : challengeLevel;
-			for (int i = 1; i < reached; i++) state.setLevelState(i, true, 3);
+			for (int i = 1; i < reached; i++) state.setLevelState(i, true, stars);
 			state.setLevelState(reached, false, 0);
 		}
 		state.SaveData();

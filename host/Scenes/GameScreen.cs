@@ -138,19 +138,6 @@ public static partial class Scenes
 		return go;
 	}
 
-	/// <summary>A button that plays the click sound.</summary>
-	static Button Clicks(Button button)
-	{
-		Add<ButtonSoundScript>(button.gameObject);
-		return button;
-	}
-
-	/// <summary>Placeholder art of a given pixel size (100 pixels a unit), as a sprite asset of the scene.</summary>
-	static Sprite Art(string name, int w, int h)
-	{
-		return UnityEngine.Sprite.Create(new Texture2D(name, w, h), new Rect(0, 0, w, h), new Vector2(0.5f, 0.5f), 100);
-	}
-
 	static void SlideAnim(GameObject go, string tag, float fromY, float toY)
 	{
 		GameObjectBasicAnim2 anim = Add<GameObjectBasicAnim2>(go);

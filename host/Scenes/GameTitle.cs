@@ -53,15 +53,15 @@ public static partial class Scenes
 		// The pull-down version menu: the script parks it above the view; its tab hangs into view.
 		GameObject versions = Obj("VersionIcons", title.transform);
 		VersionIconsController pullDown = Add<VersionIconsController>(versions);
-		Add<ButtonSoundScript>(Btn(versions.transform, "Versions", "Versions", pullDown.onPullDownMenuClicked, 1, -5.6f).gameObject);
-		Add<ButtonSoundScript>(Btn(versions.transform, "TableTop", "Tabletop Game", pullDown.openTableTopLink, 1.5f, -2.5f).gameObject);
+		Clicks(Btn(versions.transform, "Versions", "Versions", pullDown.onPullDownMenuClicked, 1, -5.6f));
+		Clicks(Btn(versions.transform, "TableTop", "Tabletop Game", pullDown.openTableTopLink, 1.5f, -2.5f));
 	}
 
 	/// <summary>The prefabs every ScreenManager instantiates: the overlay placed behind popups and the floating message.</summary>
 	static GameObject ScreenManagerPrefabs(ScreenManager screens)
 	{
 		screens.overlayPrefab = Prefab("Overlay");
-		screens.overlayPrefab.AddComponent<SpriteRenderer>().sprite = TitleArt("overlay", 1536, 2048);
+		screens.overlayPrefab.AddComponent<SpriteRenderer>().sprite = Art("overlay", 1536, 2048);
 		screens.floatMessagePrefab = Prefab("FloatingMessage");
 		screens.floatMessagePrefab.SetActive(false);
 		Add<UIFloatingMessage>(screens.floatMessagePrefab).textField = Label(screens.floatMessagePrefab.transform, "Text", "").gameObject;
@@ -69,16 +69,10 @@ public static partial class Scenes
 		return screens.overlayPrefab;
 	}
 
-	/// <summary>A placeholder sprite of the given pixel size (100 pixels a unit), as a scene's art asset.</summary>
-	static UnityEngine.Sprite TitleArt(string name, int width, int height)
-	{
-		return UnityEngine.Sprite.Create(new Texture2D(name, width, height), new Rect(0, 0, width, height), new Vector2(0.5f, 0.5f), 100);
-	}
-
 	static GameObject TitleOverlay(string name)
 	{
 		GameObject go = Obj(name, null, 0, 0, -1);
-		go.AddComponent<SpriteRenderer>().sprite = TitleArt("overlay", 1536, 2048);
+		go.AddComponent<SpriteRenderer>().sprite = Art("overlay", 1536, 2048);
 		go.SetActive(false);
 		return go;
 	}
@@ -112,7 +106,7 @@ public static partial class Scenes
 		SettingsController settings = Add<SettingsController>(panel);
 		settings.isGameScreen = isGameScreen;
 		settings.container = Sprite(panel.transform, "Container").gameObject;
-		settings.container.GetComponent<SpriteRenderer>().sprite = TitleArt("settings_panel", 1536, 800);
+		settings.container.GetComponent<SpriteRenderer>().sprite = Art("settings_panel", 1536, 800);
 		if (isGameScreen) settings.objectiveText = Label(settings.container.transform, "Objective", "", 0, 2.5f).gameObject;
 
 		GameObject menu = TitleIcon(panel.transform, "Menu", 6.5f, -4.8f);
@@ -132,7 +126,7 @@ public static partial class Scenes
 	static GameObject TitleIcon(Transform parent, string name, float x, float y)
 	{
 		SpriteRenderer icon = Sprite(parent, name, x, y);
-		icon.sprite = TitleArt(name.ToLower(), 100, 100);
+		icon.sprite = Art(name.ToLower(), 100, 100);
 		icon.gameObject.AddComponent<BoxCollider2D>();
 		Add<ButtonSoundScript>(icon.gameObject);
 		return icon.gameObject;
@@ -144,7 +138,7 @@ public static partial class Scenes
 		SettingButtonContoller button = Add<SettingButtonContoller>(icon);
 		button.buttonType = type;
 		button.screenToShow = screen;
-		button.swapSprite = TitleArt(name.ToLower() + "_pressed", 100, 100);
+		button.swapSprite = Art(name.ToLower() + "_pressed", 100, 100);
 	}
 
 	/// <summary>
@@ -159,13 +153,6 @@ public static partial class Scenes
 		Anim(popup, "Hide", new[] { "Hide" }, "Show", "Show", "Hide", "Hide");
 		popup.SetActive(false);
 		return popup;
-	}
-
-	static Button TitlePopupButton(Transform parent, string name, string text, UnityEngine.Events.UnityAction onClick, float x, float y)
-	{
-		Button b = Btn(parent, name, text, onClick, x, y);
-		Add<ButtonSoundScript>(b.gameObject);
-		return b;
 	}
 
 	static GameObject TitleHelpPopup()
@@ -186,9 +173,9 @@ public static partial class Scenes
 			Add<HelpScreenObject>(page);
 			help.helpscreens.Add(page);
 		}
-		help.previousButton = TitlePopupButton(popup.transform, "Previous", "Previous", help.moveToPreviousScreen, -220, -470).gameObject;
-		help.nextButton = TitlePopupButton(popup.transform, "Next", "Next", help.moveToNextScreen, 220, -470).gameObject;
-		TitlePopupButton(popup.transform, "Close", "Close", popup.GetComponent<PopupScreensController>().hideScreen, 290, 470);
+		help.previousButton = Clicks(Btn(popup.transform, "Previous", "Previous", help.moveToPreviousScreen, -220, -470)).gameObject;
+		help.nextButton = Clicks(Btn(popup.transform, "Next", "Next", help.moveToNextScreen, 220, -470)).gameObject;
+		Clicks(Btn(popup.transform, "Close", "Close", popup.GetComponent<PopupScreensController>().hideScreen, 290, 470));
 		return popup;
 	}
 
@@ -207,8 +194,8 @@ public static partial class Scenes
 		string[] names = { "CalvaDex", "Kickstarter", "Facebook", "Twitter", "Website", "GarvaRo", "Incompetech",
 			"Creative Commons", "ObriRix", "Folio3" };
 		for (int i = 0; i < links.Length; i++)
-			TitlePopupButton(t, names[i], names[i], links[i], i % 2 == 0 ? -160 : 160, 300 - i / 2 * 140);
-		TitlePopupButton(popup.transform, "Close", "Close", popup.GetComponent<PopupScreensController>().hideScreen, 290, 470);
+			Clicks(Btn(t, names[i], names[i], links[i], i % 2 == 0 ? -160 : 160, 300 - i / 2 * 140));
+		Clicks(Btn(popup.transform, "Close", "Close", popup.GetComponent<PopupScreensController>().hideScreen, 290, 470));
 		return popup;
 	}
 
@@ -217,7 +204,7 @@ public static partial class Scenes
 	{
 		GameObject go = Prefab(name);
 		go.transform.localPosition = new Vector3(0, -30, -4);
-		go.AddComponent<SpriteRenderer>().sprite = TitleArt("popup", 1200, 800);
+		go.AddComponent<SpriteRenderer>().sprite = Art("popup", 1200, 800);
 		popup = Add<T>(go);
 		popup.destroyOnHide = true;
 		popup.allChildren = new[] { Label(go.transform, "Message", message, 0, 1.5f).gameObject };
@@ -228,8 +215,8 @@ public static partial class Scenes
 	{
 		GameObject go = TitleBasePopup(name, message, out UIExitGamePopup popup);
 		popup.allChildren = new[] { popup.allChildren[0],
-			TitlePopupButton(go.transform, "Yes", "Yes", popup.onYes, -2.5f, -2).gameObject,
-			TitlePopupButton(go.transform, "No", "No", popup.onNo, 2.5f, -2).gameObject };
+			Clicks(Btn(go.transform, "Yes", "Yes", popup.onYes, -2.5f, -2)).gameObject,
+			Clicks(Btn(go.transform, "No", "No", popup.onNo, 2.5f, -2)).gameObject };
 		return go;
 	}
 
@@ -237,9 +224,9 @@ public static partial class Scenes
 	{
 		GameObject go = TitleBasePopup("PaidVersionPopup", PaidVersionMessage, out UIPaidVersionPopup popup);
 		popup.overlayPrefab = overlay;
-		popup.buyButton = TitlePopupButton(go.transform, "Buy", "Buy", popup.openFullVersionUrl, -2.5f, -2).gameObject;
+		popup.buyButton = Clicks(Btn(go.transform, "Buy", "Buy", popup.openFullVersionUrl, -2.5f, -2)).gameObject;
 		popup.allChildren = new[] { popup.allChildren[0], popup.buyButton,
-			TitlePopupButton(go.transform, "Close", "Close", popup.hidePopup, 2.5f, -2).gameObject };
+			Clicks(Btn(go.transform, "Close", "Close", popup.hidePopup, 2.5f, -2)).gameObject };
 		return go;
 	}
 }

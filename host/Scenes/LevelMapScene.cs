@@ -26,8 +26,8 @@ public static partial class Scenes
 		Add<ScrollRect>(map.scrollableArea).content = (RectTransform)map.scrollableObject.transform;
 		Transform content = map.scrollableObject.transform;
 
-		Sprite zero = MapArt("level_icon_0", 150), one = MapArt("level_icon_1", 150), two = MapArt("level_icon_2", 150);
-		Sprite three = MapArt("level_icon_3", 150), locked = MapArt("level_icon_locked", 150);
+		Sprite zero = Art("level_icon_0", 150, 150), one = Art("level_icon_1", 150, 150), two = Art("level_icon_2", 150, 150);
+		Sprite three = Art("level_icon_3", 150, 150), locked = Art("level_icon_locked", 150, 150);
 		float[] path = { 0, 2.5f, 4, 2.5f, 0, -2.5f, -4, -2.5f };
 		for (int n = 1; n <= GameConstants.TOTAL_LEVELS; n++) {
 			GameObject icon = Obj("Level" + n, content, path[(n - 1) % path.Length], -44 + (n - 1) * 1.8f);
@@ -45,16 +45,16 @@ public static partial class Scenes
 
 		BookwormAnimationScript worm = Add<BookwormAnimationScript>(Obj("Bookworm", content, 0, -44, -1));
 		// The avatar shows the default bookworm until the script sets the selected one's sprites.
-		worm.bookwormBig = Add<Image>(worm.gameObject).sprite = MapArt("map_bookworm_big", 120);
-		worm.bookwormSmall = MapArt("map_bookworm_small", 100);
-		worm.invisibleBig = MapArt("map_invisible_big", 120); worm.invisibleSmall = MapArt("map_invisible_small", 100);
-		worm.frankensteinBig = MapArt("map_frankenstein_big", 120); worm.frankensteinSmall = MapArt("map_frankenstein_small", 100);
-		worm.draculaBig = MapArt("map_dracula_big", 120); worm.draculaSmall = MapArt("map_dracula_small", 100);
-		worm.pirateBig = MapArt("map_pirate_big", 120); worm.pirateSmall = MapArt("map_pirate_small", 100);
-		worm.merlinBig = MapArt("map_merlin_big", 120); worm.merlinSmall = MapArt("map_merlin_small", 100);
-		worm.mermaidBig = MapArt("map_mermaid_big", 120); worm.mermaidSmall = MapArt("map_mermaid_small", 100);
-		worm.redRidingHoodBig = MapArt("map_red_riding_hood_big", 120); worm.redRidingHoodSmall = MapArt("map_red_riding_hood_small", 100);
-		worm.repunzelBig = MapArt("map_rapunzel_big", 120); worm.repunzelSmall = MapArt("map_rapunzel_small", 100);
+		worm.bookwormBig = Add<Image>(worm.gameObject).sprite = Art("map_bookworm_big", 120, 120);
+		worm.bookwormSmall = Art("map_bookworm_small", 100, 100);
+		worm.invisibleBig = Art("map_invisible_big", 120, 120); worm.invisibleSmall = Art("map_invisible_small", 100, 100);
+		worm.frankensteinBig = Art("map_frankenstein_big", 120, 120); worm.frankensteinSmall = Art("map_frankenstein_small", 100, 100);
+		worm.draculaBig = Art("map_dracula_big", 120, 120); worm.draculaSmall = Art("map_dracula_small", 100, 100);
+		worm.pirateBig = Art("map_pirate_big", 120, 120); worm.pirateSmall = Art("map_pirate_small", 100, 100);
+		worm.merlinBig = Art("map_merlin_big", 120, 120); worm.merlinSmall = Art("map_merlin_small", 100, 100);
+		worm.mermaidBig = Art("map_mermaid_big", 120, 120); worm.mermaidSmall = Art("map_mermaid_small", 100, 100);
+		worm.redRidingHoodBig = Art("map_red_riding_hood_big", 120, 120); worm.redRidingHoodSmall = Art("map_red_riding_hood_small", 100, 100);
+		worm.repunzelBig = Art("map_rapunzel_big", 120, 120); worm.repunzelSmall = Art("map_rapunzel_small", 100, 100);
 
 		// Decorations along the map: one alone, and a flock that starts and stops together.
 		Add<AnimObjectsController>(Decoration(content, "Butterfly", -5, -40));
@@ -71,18 +71,12 @@ public static partial class Scenes
 		GameObject overlayPrefab = Prefab("PopupOverlay");
 		Add<SpriteRenderer>(overlayPrefab);
 		GameObject popup = Obj("PaidVersionPopup", null, 0, -30, -6.5f);
-		Add<SpriteRenderer>(popup).sprite = MapArt("paid_version_popup", 1200);
+		Add<SpriteRenderer>(popup).sprite = Art("paid_version_popup", 1200, 1200);
 		UIPaidVersionPopup paid = Add<UIPaidVersionPopup>(popup);
 		paid.overlayPrefab = overlayPrefab;
 		GameObject buy = Btn(popup.transform, "Buy", "Buy", paid.openFullVersionUrl, 0, -2).gameObject;
 		paid.allChildren = new[] { Label(popup.transform, "Message", PaidVersionMessage, 0, 1.5f).gameObject, buy, Btn(popup.transform, "Close", "Close", map.hidePopup, 3.5f, 3.5f).gameObject };
 		map.paidVersionPopup = popup;
-	}
-
-	/// <summary>Map art, square, drawn at 100 pixels a unit.</summary>
-	static Sprite MapArt(string name, int size)
-	{
-		return UnityEngine.Sprite.Create(new Texture2D(name, size, size), new Rect(0, 0, size, size), new Vector2(0.5f, 0.5f), 100);
 	}
 
 	/// <summary>A decoration whose Animator plays while it is in view.</summary>
