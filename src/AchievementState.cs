@@ -272,9 +272,9 @@ public class AchievementState : BaseRewardsState
 		{
 			foreach(AllAchievementsData.ACHIEVEMENT achievement in System.Enum.GetValues(typeof(AllAchievementsData.ACHIEVEMENT)))
 			{
-				int achievementData = PlayerPrefs.GetInt(achievement.ToString());
+				int storedState = PlayerPrefs.GetInt(achievement.ToString());
 				// A stored 1 means ENABLED, and any other stored value gives state 0.
-				achievementStates.Add(new AchievementData((int)achievement,achievement, (achievementData==1?(AchievementData.STATE.ENABLED):(0))));
+				achievementStates.Add(new AchievementData((int)achievement,achievement, (storedState==1?(AchievementData.STATE.ENABLED):(0))));
 			}
 
 			foreach(KEYS key in System.Enum.GetValues(typeof(KEYS)))

@@ -20,7 +20,7 @@ public class AchievementsScreen : BaseRewardsScreen
 			totalNumberOfShelves = achievementStates.Count / totalObjectsInOneShelf + 1;	
 		}
 		int loopTill = 0;
-		for(int iii = 0; iii < totalNumberOfShelves; iii ++) {			
+		for(int shelfIndex = 0; shelfIndex < totalNumberOfShelves; shelfIndex ++) {			
 			if(loopTill == achievementStates.Count) {
 				break;			
 			}			
@@ -29,7 +29,7 @@ public class AchievementsScreen : BaseRewardsScreen
 			shelf.transform.localScale = Vector3.one;			
 			// Random.Range with ints excludes the maximum, so the shelf is 1 or 2.
 			shelf.GetComponent<AchievementShelfController> ().shelfImage.GetComponent<Image> ().sprite = resourceLoader.getAchievementShelfById (UnityEngine.Random.Range (1, 3));
-			for(int iii2 = 0; iii2 < totalObjectsInOneShelf; iii2 ++) {				
+			for(int slotIndex = 0; slotIndex < totalObjectsInOneShelf; slotIndex ++) {				
 				AchievementData iconData = (AchievementData)achievementStates [loopTill];
 
 				if(iconData.Name == AllAchievementsData.ACHIEVEMENT.LIBRARIAN_MODE) {

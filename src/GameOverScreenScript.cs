@@ -179,11 +179,11 @@ public class GameOverScreenScript : BaseScreen {
 
 		Camera.main.GetComponent<ScreenManager> ().removeOverlay (overlay);
 
-        GameObjectBasicAnim2 obja = getScriptByTag ("hide");
-		obja.repeatAnimation ();
+        GameObjectBasicAnim2 hideAnim = getScriptByTag ("hide");
+		hideAnim.repeatAnimation ();
 
         // The real hide waits for the hide animation's duration.
-        Invoke("hideSelf",obja.duration);
+        Invoke("hideSelf",hideAnim.duration);
 	}
 
     /// <summary>

@@ -19,10 +19,10 @@ public class LevelStateManager
 	public void refreshLevelState() {
 		icons = new Dictionary<int, LevelIcon> ();
 				for (int i = 0; i < GameConstants.TOTAL_LEVELS; i ++) {
-			int RandomNum = GameState.Instance.getLevelState (i + 1);
+			int levelState = GameState.Instance.getLevelState (i + 1);
 			LevelIcon icon = new LevelIcon ();
 			icon.Number = i + 1;
-			switch (RandomNum) {
+			switch (levelState) {
 			case -1:
 				icon.State = LevelIcon.ICON_STATE.DISABLED;
 				icon.Disabled = true;

@@ -125,7 +125,7 @@ public class ResourceLoader : MonoBehaviour
         return texture;
     }
 
-    public Sprite getEnabledStoreItemIconById(int bookwormID, StoreItemData.ITEM_TYPE itemType)
+    public Sprite getEnabledStoreItemIconById(int itemID, StoreItemData.ITEM_TYPE itemType)
     {
         // Only the background and bookworm item types have a prefix; any other type leaves the
         // name without one.
@@ -138,11 +138,11 @@ public class ResourceLoader : MonoBehaviour
             textureName = "store_bookworms_enabled_";
         }
 
-        Sprite texture = textures[Array.IndexOf(names, textureName + (bookwormID - 1))];
+        Sprite texture = textures[Array.IndexOf(names, textureName + (itemID - 1))];
         return texture;
     }
 
-    public Sprite getDisabledStoreItemIconById(int bookwormID, StoreItemData.ITEM_TYPE itemType)
+    public Sprite getDisabledStoreItemIconById(int itemID, StoreItemData.ITEM_TYPE itemType)
     {
         string textureName = null;
         if (itemType == StoreItemData.ITEM_TYPE.BACKGROUND)
@@ -154,11 +154,11 @@ public class ResourceLoader : MonoBehaviour
             textureName = "store_bookworms_disabled_";
         }
 
-        Sprite texture = textures[Array.IndexOf(names, textureName + (bookwormID - 1))];
+        Sprite texture = textures[Array.IndexOf(names, textureName + (itemID - 1))];
         return texture;
     }
 
-    public Sprite getSelectedStoreItemIconById(int bookwormID, StoreItemData.ITEM_TYPE itemType)
+    public Sprite getSelectedStoreItemIconById(int itemID, StoreItemData.ITEM_TYPE itemType)
     {
         string textureName = null;
         if (itemType == StoreItemData.ITEM_TYPE.BACKGROUND)
@@ -170,7 +170,7 @@ public class ResourceLoader : MonoBehaviour
             textureName = "store_bookworms_selected_";
         }
 
-        Sprite texture = textures[Array.IndexOf(names, textureName + (bookwormID - 1))];
+        Sprite texture = textures[Array.IndexOf(names, textureName + (itemID - 1))];
         return texture;
     }
 

@@ -576,18 +576,18 @@ public class ShelfDynamicBookScript : BaseMonoBehavior {
 	}
 
 	public List<GameObject> getBooksLeftOnShelf(){
-		List<GameObject> bookIDsLeft = new List<GameObject>();
+		List<GameObject> booksLeft = new List<GameObject>();
 		foreach (List<GameObject> booksInShelf in booksPerShelfDict.Values) {
 			foreach(GameObject book in booksInShelf){
 				UIBook uiBook = book.GetComponent<UIBook>();
 				if(!uiBook.IsRemovedFromShelf){
-					bookIDsLeft.Add(book);
+					booksLeft.Add(book);
 				}
 			}
 		}
 
 		
-		return bookIDsLeft;
+		return booksLeft;
 	}
 
 	public GameObject getBookFromBookID(int bookID){

@@ -13,16 +13,16 @@ public class TextureUtil
 		// Fixed hole in screen pixels; this uses 50 pixels per unit where getCutoutBox takes the
 		// value from its caller.
 		Rect rect = new Rect (50, 50, 100, 100);
-		Color matchedColor = new Color (0, 0, 0, 0.5f);
-		Color notMatch = new Color (0, 0, 0, 0);
+		Color overlayColor = new Color (0, 0, 0, 0.5f);
+		Color holeColor = new Color (0, 0, 0, 0);
 		
 		Texture2D texture = new Texture2D (Screen.width, Screen.height);
 		for (int i = 0; i<Screen.width; i++) {
 			for(int j = 0 ; j<Screen.height; j++) {
 				if(rect.Contains (new Vector2(i,j))) {
-					texture.SetPixel(i, j, notMatch);
+					texture.SetPixel(i, j, holeColor);
 				} else {
-					texture.SetPixel(i, j, matchedColor);
+					texture.SetPixel(i, j, overlayColor);
 				}
 			}
 		}
@@ -47,16 +47,16 @@ public class TextureUtil
 	/// </summary>
 	public static GameObject getCutoutBox(int boxWidth, int boxHeight, Rect cutoutRegion, Color color, int unit)
 	{
-		Color matchedColor = color;
-		Color notMatch = new Color (0, 0, 0, 0);
+		Color overlayColor = color;
+		Color holeColor = new Color (0, 0, 0, 0);
 		
 		Texture2D texture = new Texture2D (boxWidth, boxHeight);
 		for (int i = 0; i<boxWidth; i++) {
 			for(int j = 0 ; j<boxHeight; j++) {
 				if(cutoutRegion.Contains (new Vector2(i,j))) {
-					texture.SetPixel(i, j, notMatch);
+					texture.SetPixel(i, j, holeColor);
 				} else {
-					texture.SetPixel(i, j, matchedColor);
+					texture.SetPixel(i, j, overlayColor);
 				}
 			}
 		}
