@@ -52,10 +52,9 @@ public class AnswerUtil {
       }
       return questionAnswer;
     } else {
-      int[] questionIds = (AllBooksData.getBookData (bookID)).QuestionIDs;
+      int[] questionIds = AllBooksData.getBookData (bookID).QuestionIDs;
     
-      bool answerAnsYes = Array.IndexOf (questionIds, questionID) >= 0; // return -1 if not found, our index is 0 based
-      return answerAnsYes;
+      return Array.IndexOf (questionIds, questionID) >= 0; // return -1 if not found, our index is 0 based
     }
   }
   
@@ -84,21 +83,19 @@ public class AnswerUtil {
   /// </summary>
   public static string getReasonForWrongAnswer(int questionID, int bookID, ShelfDynamicBookScript shelfScript) {
     if (questionIDs_ColorQuestions.Contains (questionID)) {
-      string color = (AllColorsData.getColor (AllBooksData.getBookData (bookID).ColorID)).Name;
+      string color = AllColorsData.getColor (AllBooksData.getBookData (bookID).ColorID).Name;
       return "The Book is " + color;
     } else if (questionIDs_ShelfQuestions.Contains(questionID)) {
       List<GameConstants.BOOK_LOCATION> bookLocation = shelfScript.getBookLocation (bookID);
       string reason = "The book is on ";
       foreach (GameConstants.BOOK_LOCATION location in bookLocation) {
-        string name = getLocationName(location);
-        reason += name + ",";
+        reason += getLocationName(location) + ",";
       }
       // Drops the trailing comma; an empty location list would leave no comma, and Remove(-1)
       // would then throw.
-      reason = reason.Remove (reason.LastIndexOf(","));
-      return reason;
+      return reason.Remove (reason.LastIndexOf(","));
     } else {
-       string reason = (AllReasonsData.getReason (questionID, bookID));
+       string reason = AllReasonsData.getReason (questionID, bookID);
       if (reason != null)
        return reason;
      return "This is not the correct answer, please choose the right answer";

@@ -34,7 +34,7 @@ public class BookSummaryShelfController : MonoBehaviour
         
         // Lists all 66 book IDs in the order they are placed on the shelves.
         int[] allBooks = {33,38,55,28,1,37,8,9,10,11,42,43,40,44,45,21,46,12,47,13,48,4,56,58,14,49,22,60,59,61,23,15,50,62,51,39,34,24,57,16,52,25,26,17,18,53,5,6,54,27,19,29,64,30,2,41,20,63,3,65,35,36,32,66,31,7};
-        LevelObjectiveData lodata = new LevelObjectiveData(0, 0, -1, 13, 66, new StarTargetData[0], new int[0], allBooks, -1f, true, 1, (int[])null, -1, (string)null, (string)null);
+        LevelObjectiveData lodata = new LevelObjectiveData(0, 0, -1, 13, 66, new StarTargetData[0], new int[0], allBooks, -1f, true, 1, null, -1, null, null);
         _shelfScript.Initialize(lodata, false, false);
         _shelfScript.prepareForBookShelfMode();
 	}

@@ -65,7 +65,7 @@ public class GUIHelper: MonoBehaviour {
   /// </summary>
   public bool GUI_DisplayBookInfo (int bookID, Sprite bookSprite, ShelfDynamicBookScript shelfScript) {
     // LayoutBook
-    scale.y = ((float)Screen.height) / originalHeight;
+    scale.y = Screen.height / originalHeight;
     scale.x = scale.y;
     scale.z = 1f;
     var svMat = GUI.matrix;
@@ -74,9 +74,9 @@ public class GUIHelper: MonoBehaviour {
     BookData book = AllBooksData.getBookData (bookID);
     QuestionData[] questions = AllQuestionsData.allQuestions;
     // Summary and font arrays are indexed by ID - 1, so IDs must start at 1 and be contiguous.
-    string summary = (AllSummaryData.allSummaries [(bookID - 1)]).summary; // 0 based
-    string color = (AllColorsData.getColor (book.ColorID)).Name;
-    string font = (AllFontsData.allFonts [(book.FontID - 1)]).Name; // 0 based
+    string summary = AllSummaryData.allSummaries [bookID - 1].summary; // 0 based
+    string color = AllColorsData.getColor (book.ColorID).Name;
+    string font = AllFontsData.allFonts [book.FontID - 1].Name; // 0 based
     int[] bookQuestionIds = book.QuestionIDs;
     
     // GUI.matrix scales both the position and the size, so the screen centre is divided by scale.

@@ -456,8 +456,7 @@ public class GameLevelScreenScript : BaseScreen
         StartCoroutine(saveLevelData());
 
         var unlockedBookworms = new List<AllStoreItemsData.BOOKWORM>();
-        AllStoreItemsData.BOOKWORM? unlockedBookworm;
-        unlockedBookworm = null;
+        AllStoreItemsData.BOOKWORM? unlockedBookworm = null;
 
         // Every bookworm of the level is checked, including ones already guessed. When several
         // avatars unlock, only the last one is shown in the pop-up.
@@ -775,8 +774,7 @@ public class GameLevelScreenScript : BaseScreen
             return null;
         }
 
-        AllStoreItemsData.BOOKWORM? ret;
-        ret = null;
+        AllStoreItemsData.BOOKWORM? ret = null;
 
         int[] bookIDs = new int[] {18,46,7,44,15,23,58,16};
 

@@ -469,8 +469,7 @@ public class GameLibrarianScreenScript : GameLevelScreenScript
 	void onBookHelpPressed ()
 	{
 		// The help view opens on the first hidden book and includes every bookworm book.
-		int bookid = shelfScript.BookWormBookIDs [0];
-		bookSummaryPopup.GetComponent<SummaryContentController>().bookIdToShow = bookid;
+		bookSummaryPopup.GetComponent<SummaryContentController>().bookIdToShow = shelfScript.BookWormBookIDs [0];
         bookSummaryPopup.GetComponent<SummaryContentController>().setContentWithBookIds(shelfScript.BookWormBookIDs.ToArray());
 		bookSummaryPopup.GetComponent<PopupScreensController>().showScreen();
 

@@ -306,9 +306,7 @@ public class GameOverScreenScript : BaseScreen {
 	    get {
 	        int item_id = StoreState.Instance.GetSelectedBookwormID();
 
-            Sprite sprite = GameObject.FindGameObjectWithTag(GameConstants.TAG_RESOURCE_LOADER).GetComponent<ResourceLoader>().getEnabledStoreItemIconById(item_id,StoreItemData.ITEM_TYPE.BOOKWORM);
-			
-			return sprite;
+            return GameObject.FindGameObjectWithTag(GameConstants.TAG_RESOURCE_LOADER).GetComponent<ResourceLoader>().getEnabledStoreItemIconById(item_id,StoreItemData.ITEM_TYPE.BOOKWORM);
 	   	}
     }
 

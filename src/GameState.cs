@@ -397,8 +397,7 @@ public class GameState : MonoBehaviour
             return (GameConstants.TOTAL_LEVELS);
         }
 		// First zero-star level, 1-based; IndexOf gives -1 when none exists, so this returns 0.
-		int currLevel = CurrentGameModeLevelStates.IndexOf (GameConstants.LEVEL_STATE_ZERO_STARS) + 1;
-		return currLevel;
+		return CurrentGameModeLevelStates.IndexOf (GameConstants.LEVEL_STATE_ZERO_STARS) + 1;
 	}
 
 	//returns the level that is mostly recently unlocked but not completed

@@ -142,8 +142,7 @@ public class LibrarianModeAI
             int questionID = availableQuestionIds[0];
             availableQuestionIds.RemoveAt(0);
             askedQuestionIds.Add(questionID);
-            QuestionData question = AllQuestionsData.getQuestion(questionID);
-            return question;
+            return AllQuestionsData.getQuestion(questionID);
         }
 
         // ID -1 marks that nothing is left to ask; callers have to test for it.

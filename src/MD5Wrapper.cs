@@ -29,7 +29,6 @@ public static class MD5Wrapper {
 	        // PadLeft keeps the leading zero, so byte 0x0A gives "0a", not "a".
 	        hashString += Convert.ToString(hashBytes[i], 16).PadLeft(2, '0');
 	    }
-		string returnString = hashString.PadLeft(32, '0');
-	    return returnString;
+	    return hashString.PadLeft(32, '0');
 	}
 }

@@ -66,63 +66,54 @@ public class ResourceLoader : MonoBehaviour
 	public Sprite getBookSpriteFromId(int bookID)
 	{
         string textureName = "book1_" + (bookID - 1);
-        Sprite texture = textures[Array.IndexOf(names, textureName)];
-        return texture;
+        return textures[Array.IndexOf(names, textureName)];
 	}
 
     public Sprite getBackgroundSpriteFromType(AllStoreItemsData.BACKGROUND bg)
     {
         // The enum name is lower-cased, so a value named FOREST would look up "forest_bg".
         string textureName = bg.ToString().ToLower() + "_bg";
-        Sprite texture = textures[Array.IndexOf(names, textureName)];
-        return texture;
+        return textures[Array.IndexOf(names, textureName)];
     }
 
     public Sprite getBookSymbolSpriteFromId(int bookID)
     {
         string textureName = "summary_symbols_" + (bookID - 1);
-        Sprite texture = textures[Array.IndexOf(names, textureName)];
-        return texture;
+        return textures[Array.IndexOf(names, textureName)];
     }
 
     public Sprite getBookTypeSpriteFromId(int bookID)
     {
         string textureName = "summary_types_" + (bookID - 1);
-        Sprite texture = textures[Array.IndexOf(names, textureName)];
-        return texture;
+        return textures[Array.IndexOf(names, textureName)];
     }
 
     public Font getFontByName(string fontName) {
-        Font font = fonts[Array.IndexOf(fontNames, fontName)];
-        return font;
+        return fonts[Array.IndexOf(fontNames, fontName)];
     }
 
     public Sprite getEnabledAchievementIconById(int achievementID)
     {
         string textureName = "achievements_enabled_" + (achievementID - 1);
-        Sprite texture = textures[Array.IndexOf(names, textureName)];
-        return texture;
+        return textures[Array.IndexOf(names, textureName)];
     }
 
     public Sprite getDisabledAchievementIconById(int achievementID)
     {
         string textureName = "achievements_disabled_" + (achievementID - 1);
-        Sprite texture = textures[Array.IndexOf(names, textureName)];
-        return texture;
+        return textures[Array.IndexOf(names, textureName)];
     }
 
     public Sprite getAchievementShelfById(int achievementShelfID)
     {
         string textureName = "achievement_shelves_" + (achievementShelfID - 1);
-        Sprite texture = textures[Array.IndexOf(names, textureName)];
-        return texture;
+        return textures[Array.IndexOf(names, textureName)];
     }
 
     public Sprite getStoreShelfById(int storeShelfID)
     {
         string textureName = "store_shelves_" + (storeShelfID - 1);
-        Sprite texture = textures[Array.IndexOf(names, textureName)];
-        return texture;
+        return textures[Array.IndexOf(names, textureName)];
     }
 
     public Sprite getEnabledStoreItemIconById(int itemID, StoreItemData.ITEM_TYPE itemType)
@@ -138,8 +129,7 @@ public class ResourceLoader : MonoBehaviour
             textureName = "store_bookworms_enabled_";
         }
 
-        Sprite texture = textures[Array.IndexOf(names, textureName + (itemID - 1))];
-        return texture;
+        return textures[Array.IndexOf(names, textureName + (itemID - 1))];
     }
 
     public Sprite getDisabledStoreItemIconById(int itemID, StoreItemData.ITEM_TYPE itemType)
@@ -154,8 +144,7 @@ public class ResourceLoader : MonoBehaviour
             textureName = "store_bookworms_disabled_";
         }
 
-        Sprite texture = textures[Array.IndexOf(names, textureName + (itemID - 1))];
-        return texture;
+        return textures[Array.IndexOf(names, textureName + (itemID - 1))];
     }
 
     public Sprite getSelectedStoreItemIconById(int itemID, StoreItemData.ITEM_TYPE itemType)
@@ -170,8 +159,7 @@ public class ResourceLoader : MonoBehaviour
             textureName = "store_bookworms_selected_";
         }
 
-        Sprite texture = textures[Array.IndexOf(names, textureName + (itemID - 1))];
-        return texture;
+        return textures[Array.IndexOf(names, textureName + (itemID - 1))];
     }
 
 }

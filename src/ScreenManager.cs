@@ -467,7 +467,6 @@ public class ScreenManager : MonoBehaviour
 
 		// Expects a child named "Loader" under the main camera; the banner is only enabled, never
 		// hidden, here, so it stays until the scene changes.
-		SpriteRenderer spriteRend = Camera.main.transform.FindChild ("Loader").GetComponent<SpriteRenderer> ();
-		spriteRend.enabled = true;
+		Camera.main.transform.FindChild ("Loader").GetComponent<SpriteRenderer> ().enabled = true;
 	}
 }

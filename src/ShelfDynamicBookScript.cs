@@ -224,7 +224,7 @@ public class ShelfDynamicBookScript : BaseMonoBehavior {
 		
 		// Rounds up so a partly filled last shelf still gets a shelf: 20 books at 6 per shelf
 		// makes 4.
-		int shelfCount = (int)Mathf.Ceil((float)bookIDs.Length/(float)maxBooksPerShelf);
+		int shelfCount = (int)Mathf.Ceil((float)bookIDs.Length/maxBooksPerShelf);
 		GameObject[] shelfPrefabs = {topShelfPrefab, middleShelfPrefab, bottomShelfPrefab};
 		int tempBookIndex = 0;
 	

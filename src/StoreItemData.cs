@@ -96,19 +96,8 @@ public class StoreItemData {
 	//--------------- method to store the dimmed or enabled or selected state of the item -------------------//
 	public static void setStoreItemState(System.Object storeItem, STATE state){
 
-		System.Object passedItem = storeItem;
-
-		// These casts do not change what passedItem.ToString() returns; the key is the enum member
-		// name either way.
-		if (storeItem.GetType () == typeof(AllStoreItemsData.BOOKWORM)) {
-			passedItem = (AllStoreItemsData.BOOKWORM) storeItem;
-		}
-
-		if (storeItem.GetType () == typeof(AllStoreItemsData.BACKGROUND)) {
-			passedItem = (AllStoreItemsData.BACKGROUND) storeItem;
-		}
-		
-		PlayerPrefs.SetInt (passedItem.ToString (), (int) state);
+		// The key is the enum member name.
+		PlayerPrefs.SetInt (storeItem.ToString (), (int) state);
 		PlayerPrefs.Save ();
 	}
 	//--------------- method to store the dimmed or enabled or selected state of the item -------------------//

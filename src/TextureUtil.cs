@@ -36,7 +36,7 @@ public class TextureUtil
 		GameObject newOverlay = new GameObject();
 		
 		newOverlay.AddComponent<SpriteRenderer>();
-		(newOverlay.GetComponent<SpriteRenderer> () as SpriteRenderer).sprite = sprite;
+		newOverlay.GetComponent<SpriteRenderer> ().sprite = sprite;
 		
 		return newOverlay;
 	}
@@ -47,7 +47,6 @@ public class TextureUtil
 	/// </summary>
 	public static GameObject getCutoutBox(int boxWidth, int boxHeight, Rect cutoutRegion, Color color, int unit)
 	{
-		Color overlayColor = color;
 		Color holeColor = new Color (0, 0, 0, 0);
 		
 		Texture2D texture = new Texture2D (boxWidth, boxHeight);
@@ -56,7 +55,7 @@ public class TextureUtil
 				if(cutoutRegion.Contains (new Vector2(i,j))) {
 					texture.SetPixel(i, j, holeColor);
 				} else {
-					texture.SetPixel(i, j, overlayColor);
+					texture.SetPixel(i, j, color);
 				}
 			}
 		}
@@ -71,7 +70,7 @@ public class TextureUtil
 		GameObject newOverlay = new GameObject();
 		
 		newOverlay.AddComponent<SpriteRenderer>();
-		(newOverlay.GetComponent<SpriteRenderer> () as SpriteRenderer).sprite = sprite;
+		newOverlay.GetComponent<SpriteRenderer> ().sprite = sprite;
 		
 		return newOverlay;
 	}

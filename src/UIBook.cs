@@ -26,10 +26,7 @@ public class UIBook : MonoBehaviour {
 	/// IndexOf -1 and so a "no".
 	/// </summary>
 	public bool getAnswerForQuestion(int questionId) {
-		int[] questionIds = _bookData.QuestionIDs;
-		bool answerAnsYes = Array.IndexOf (questionIds, questionId) >= 0; // return -1 if not found, our index is 0 based
-		
-		return answerAnsYes;
+		return Array.IndexOf (_bookData.QuestionIDs, questionId) >= 0; // return -1 if not found, our index is 0 based
 	}
 
 	/// <summary>

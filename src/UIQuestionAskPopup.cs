@@ -25,7 +25,7 @@ public class UIQuestionAskPopup: BasePopup {
     questionNumberText.GetComponent <UnityEngine.UI.Text>().text = "Question No: " + questionNumber;
     questionText.GetComponent<UnityEngine.UI.Text> ().text = data.Text;
     if (timeLimit > 0) {
-      _timeLeft = (float) timeLimit;
+      _timeLeft = timeLimit;
       // For example, 125 seconds shows "Time Left: 02:05".
       int timeInMin = timeLimit / 60;
       int timeInSec = timeLimit % 60;
