@@ -273,8 +273,8 @@ public class AchievementState : BaseRewardsState
 			foreach(AllAchievementsData.ACHIEVEMENT achievement in System.Enum.GetValues(typeof(AllAchievementsData.ACHIEVEMENT)))
 			{
 				int storedState = PlayerPrefs.GetInt(achievement.ToString());
-				// A stored 1 means ENABLED, and any other stored value gives state 0.
-				achievementStates.Add(new AchievementData((int)achievement,achievement, (storedState==1?(AchievementData.STATE.ENABLED):(0))));
+				// Any stored value other than ENABLED gives DISABLED.
+				achievementStates.Add(new AchievementData((int)achievement,achievement, (storedState==(int)AchievementData.STATE.ENABLED?AchievementData.STATE.ENABLED:AchievementData.STATE.DISABLED)));
 			}
 
 			foreach(KEYS key in System.Enum.GetValues(typeof(KEYS)))
@@ -292,7 +292,7 @@ public class AchievementState : BaseRewardsState
 	private void setAchievementItemEnabled(AllAchievementsData.ACHIEVEMENT achievement)
 	{
 		(achievementStates[(int)achievement -1] as AchievementData).State = AchievementData.STATE.ENABLED;
-		PlayerPrefs.SetInt(achievement.ToString(),1);
+		PlayerPrefs.SetInt(achievement.ToString(),(int)AchievementData.STATE.ENABLED);
 		PlayerPrefs.Save();
 	}
 	

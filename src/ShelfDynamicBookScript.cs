@@ -22,7 +22,7 @@ public class ShelfDynamicBookScript : BaseMonoBehavior {
 	public GameObject booksLeftTagPrefab;
 	private GameObject booksLeftTag;
 
-	public int maxBooksPerShelf = 6;
+	public int maxBooksPerShelf = DEFAULT_MAX_BOOK_PER_SHELF;
 	private float bookOffsetX = 1f;
 	private float bookOffsetY = -0.2f;
 	private float gapAboveBooksInShelf = 0.2f;

@@ -89,7 +89,7 @@ public class ShelfElasticSliderScript : MonoBehaviour {
 			// Casts into the screen on layer mask 1 only, for up to 10 units.
 			RaycastHit2D hit = Physics2D.Raycast(clickPoint, -Vector3.forward, 10f, 1);
 			
-			if(hit.collider != null && hit.collider.gameObject.tag.Equals("Book")){
+			if(hit.collider != null && hit.collider.gameObject.tag.Equals(GameConstants.TAG_BOOK)){
 				hit.collider.gameObject.SendMessage("OnMouseDown", SendMessageOptions.DontRequireReceiver);
 				bookClicked = hit.collider.gameObject;
 				Invoke("OnMouseUpAnimation", 0.05f);

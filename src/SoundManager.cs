@@ -196,22 +196,22 @@ public class SoundManager:MonoBehaviour
 		{
 			int musicState = PlayerPrefs.GetInt(MUSIC_KEY);
 
-			// A value other than 0 or 1 leaves the current static state unchanged.
-			if (musicState == 0)
+			// A value other than STOPPED or PLAYING leaves the current static state unchanged.
+			if (musicState == (int)SOUND_STATE.STOPPED)
 			{
 				MusicState = SOUND_STATE.STOPPED;
 			}
-			else if(musicState == 1)
+			else if(musicState == (int)SOUND_STATE.PLAYING)
 			{
 				MusicState = SOUND_STATE.PLAYING;
 			}
 
 			int sfxState = PlayerPrefs.GetInt(SFX_KEY);
-			if(sfxState == 0)
+			if(sfxState == (int)SOUND_STATE.STOPPED)
 			{
 				SfxState = SOUND_STATE.STOPPED;
 			}
-			else if(sfxState == 1)
+			else if(sfxState == (int)SOUND_STATE.PLAYING)
 			{
 				SfxState = SOUND_STATE.PLAYING;
 			}

@@ -48,7 +48,7 @@ public class StoreState : BaseRewardsState
 				if(bookwormStoreItem.State != StoreItemData.STATE.SELECTED)
 				{
 					bookwormStoreItem.State = StoreItemData.STATE.ENABLED;
-					PlayerPrefs.SetInt(bookwormStoreItem.Name.ToString(),1);
+					PlayerPrefs.SetInt(bookwormStoreItem.Name.ToString(),(int)StoreItemData.STATE.ENABLED);
 				}
 			}
 		}
@@ -78,7 +78,7 @@ public class StoreState : BaseRewardsState
 				if (backgroundStoreItem.State==StoreItemData.STATE.DISABLED)
 				{
 					backgroundStoreItem.State = StoreItemData.STATE.ENABLED;
-					PlayerPrefs.SetInt(backgroundStoreItem.Name.ToString(),1);
+					PlayerPrefs.SetInt(backgroundStoreItem.Name.ToString(),(int)StoreItemData.STATE.ENABLED);
 				}
 			}
 		}
@@ -107,19 +107,19 @@ public class StoreState : BaseRewardsState
 	{
 		foreach(AllStoreItemsData.BOOKWORM bookworm in System.Enum.GetValues(typeof(AllStoreItemsData.BOOKWORM)))
 		{
-			PlayerPrefs.SetInt(bookworm.ToString(),0);
+			PlayerPrefs.SetInt(bookworm.ToString(),(int)StoreItemData.STATE.DISABLED);
 		}
 		
-		// 2 stores SELECTED, so a fresh install starts with exactly one selected bookworm and one
+		// A fresh install starts with exactly one selected bookworm and one
 		// selected background. GetSelected*ID needs that.
-		PlayerPrefs.SetInt(AllStoreItemsData.BOOKWORM.BOOKWORM.ToString(),2);
+		PlayerPrefs.SetInt(AllStoreItemsData.BOOKWORM.BOOKWORM.ToString(),(int)StoreItemData.STATE.SELECTED);
 		
 		foreach(AllStoreItemsData.BACKGROUND background in System.Enum.GetValues(typeof(AllStoreItemsData.BACKGROUND)))
 		{
-			PlayerPrefs.SetInt(background.ToString(),0);
+			PlayerPrefs.SetInt(background.ToString(),(int)StoreItemData.STATE.DISABLED);
 		}
 
-		PlayerPrefs.SetInt(AllStoreItemsData.BACKGROUND.DEFAULT.ToString(),2);
+		PlayerPrefs.SetInt(AllStoreItemsData.BACKGROUND.DEFAULT.ToString(),(int)StoreItemData.STATE.SELECTED);
 
 		PlayerPrefs.Save();
 	}
@@ -135,10 +135,10 @@ public class StoreState : BaseRewardsState
 			{
 				StoreItemData.STATE storeItemState = StoreItemData.STATE.DISABLED;
 				int storeItemPlayerPref = PlayerPrefs.GetInt(bookworm.ToString());
-				// Any stored value other than 1 or 2 loads as DISABLED.
-				if(storeItemPlayerPref == 1)
+				// Any stored value other than ENABLED or SELECTED loads as DISABLED.
+				if(storeItemPlayerPref == (int)StoreItemData.STATE.ENABLED)
 					storeItemState = StoreItemData.STATE.ENABLED;
-				else if(storeItemPlayerPref == 2)
+				else if(storeItemPlayerPref == (int)StoreItemData.STATE.SELECTED)
 					storeItemState = StoreItemData.STATE.SELECTED;
 				
 				bookwormStates.Add(new StoreItemData((int)bookworm,bookworm,storeItemState));
@@ -148,9 +148,9 @@ public class StoreState : BaseRewardsState
 			{
 				StoreItemData.STATE storeItemState = StoreItemData.STATE.DISABLED;
 				int storeItemPlayerPref = PlayerPrefs.GetInt(background.ToString());
-				if(storeItemPlayerPref == 1)
+				if(storeItemPlayerPref == (int)StoreItemData.STATE.ENABLED)
 					storeItemState = StoreItemData.STATE.ENABLED;
-				else if(storeItemPlayerPref == 2)
+				else if(storeItemPlayerPref == (int)StoreItemData.STATE.SELECTED)
 					storeItemState = StoreItemData.STATE.SELECTED;
 				
 				backgroundStates.Add(new StoreItemData((int)background,background,storeItemState));
